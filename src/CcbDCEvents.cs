@@ -1,0 +1,9 @@
+using System.Threading;
+
+namespace Link.Cob.NonSafe.Utility
+{
+     public static class CcbDCEvents
+    {
+         public static ManualResetEvent RequestToCcbSLEvent = new ManualResetEvent(false);
+    }
+}
