@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Link.Cob.LinkInterfaces;
-using Link.Cob.Resources;
+using Link.Cob.NonSafe.Resources;
 using System.Xml;
 
 namespace Link.Cob.NonSafe.Utility
@@ -26,7 +26,7 @@ namespace Link.Cob.NonSafe.Utility
         {
             // The CodeBase of the executing assembly gives the folder from which
             // LocalHmiConfiguration.xml is read and written.
-            currentDirectory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase);
+            currentDirectory = System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
             configXml = String.Format("{0}\\{1}", currentDirectory, "LocalHmiConfiguration.xml");
             try
             {

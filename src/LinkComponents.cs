@@ -557,7 +557,7 @@ namespace Link.Cob.NonSafe.Utility
                 linkcolorTheme = new LinkColorTheme();
                 // The theme file sits next to the executing assembly and is written with default
                 // colours when it is missing.
-                linkThemeXml = string.Format("{0}\\{1}", Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase), "LinkTheme.xml");
+                linkThemeXml = string.Format("{0}\\{1}", Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "LinkTheme.xml");
                 if (!File.Exists(linkThemeXml))
                 {
                     saveTheme();

@@ -7,7 +7,7 @@ namespace Link.Cob.NonSafe.Utility
    /// <summary>
    /// Process-wide byte buffer that holds encoded trend and event records. The first 8 bytes are a
    /// length header and records are appended after it. Each record starts with a one-byte
-   /// ModelTypes tag. currentIndex is the next free offset, and ReadRAMData decodes everything
+   /// SRAMDataType tag. currentIndex is the next free offset, and ReadRAMData decodes everything
    /// between START_DATA_INDEX and currentIndex.
    /// </summary>
    public class RAMAccess:IDisposable
@@ -110,7 +110,7 @@ namespace Link.Cob.NonSafe.Utility
                         {
                             // Trend record layout: tag(1), ticks(8), channel id(1), float
                             // value(4), status(1), status detail(1), which is 16 bytes in total.
-                            case (int)ModelTypes.Trend:
+                            case (int)SRAMDataType.Trend:
                                 Link.Cob.LinkInterfaces.ChannelTrendValues oTempTrend = new Link.Cob.LinkInterfaces.ChannelTrendValues();
 
                                 #region Trend
@@ -153,7 +153,7 @@ namespace Link.Cob.NonSafe.Utility
                             // Event record layout: tag(1), ticks(8), object type(1), then fields
                             // that depend on the object type. The order of the reads below must
                             // match the writer byte for byte.
-                            case (int)ModelTypes.Event:
+                            case (int)SRAMDataType.Event:
                                 Link.Cob.LinkInterfaces.EventData oTempEvent = new Link.Cob.LinkInterfaces.EventData();
                                 // An exception while decoding one event is logged, sets IsSRAMFail
                                 // and drops that event. The loop then goes on from whatever

@@ -373,14 +373,14 @@ namespace Link.Cob.NonSafe.Utility
                             readPointer = new IntPtr(readPointer.ToInt64() + 1);
                             leftIndex = leftIndex - 1;
 
-                            // The first byte of each record is its LogType. A value that matches
+                            // The first byte of each record is its SRAMDataType. A value that matches
                             // neither case consumes only this byte and the next byte is read as a
                             // new type.
                             switch (tempLogType[0])
                             {
                                 // Trend record, 16 bytes: type 1, ticks 8, channel 1, float value
                                 // 4, status 1, status detail 1.
-                                case (byte)LogType.TREND:
+                                case (byte)SRAMDataType.Trend:
                                     ChannelTrendValues trendLog = new ChannelTrendValues();
                                     long[] tempDate = new long[1];
                                     Marshal.Copy(readPointer, tempDate, 0, 1);
@@ -416,7 +416,7 @@ namespace Link.Cob.NonSafe.Utility
                                     break;
                                 // Event record: type 1, ticks 8, object type 1, then a body whose
                                 // layout depends on the object type.
-                                case (byte)LogType.EVENT:
+                                case (byte)SRAMDataType.Event:
                                     evtValue = new EventData();
                                     long[] dateStampFromStore = new long[1];
                                     Marshal.Copy(readPointer, dateStampFromStore, 0, 1);

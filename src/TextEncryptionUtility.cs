@@ -104,7 +104,7 @@ namespace Link.Cob.NonSafe.Utility
                     symmetricKey.Mode = CipherMode.CBC;
 
                     // set teh padding - 
-                    symmetricKey.Padding = PaddingMode.Zeros;
+                    symmetricKey.Padding = PaddingMode.PKCS7;
 
                     using (ICryptoTransform decryptor = symmetricKey.CreateDecryptor(keyBytes, Encoding.ASCII.GetBytes(VIKey)))
                     {

@@ -54,7 +54,7 @@ namespace Link.Cob.NonSafe.Utility
             {
                 ApplicationThreadMonitorCounters = new Int32[typeof(ApplicationThreads).GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static).Length];
 
-                if (Link.Cob.NonSafe.LinkComponents.CobSWConfiguration.GetThreadIDLoggingStatus() && Directory.Exists("Hard Disk"))
+                if (LinkComponents.CobSWConfiguration.GetThreadIDLoggingStatus() && Directory.Exists("Hard Disk"))
                 {
                     string fileName = string.Format(@"\Hard Disk\Local_HMI_ThreadsList_{0}_{1}_{2}_{3}_{4}.txt", dateTime.Day, dateTime.Month, dateTime.Year, dateTime.Hour,dateTime.Minute);
 
