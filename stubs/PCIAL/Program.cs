@@ -1,0 +1,11 @@
+// Stand-in for PCIAL.exe, the PC interface program: it runs until it is ended (at most ten minutes).
+namespace Link.Cob.Stubs
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+            System.Threading.Thread.Sleep(System.TimeSpan.FromMinutes(10));
+        }
+    }
+}

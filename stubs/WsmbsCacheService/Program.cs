@@ -1,0 +1,11 @@
+// Stand-in for WsmbsCacheService.exe, the web server cache service: it runs until it is ended (at most ten minutes).
+namespace Link.Cob.Stubs
+{
+    public static class Program
+    {
+        public static void Main()
+        {
+            System.Threading.Thread.Sleep(System.TimeSpan.FromMinutes(10));
+        }
+    }
+}

@@ -1,0 +1,4 @@
+using Xunit;
+
+// LinkComponents, SRAMAccess and RAMAccess are process-wide singletons.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
