@@ -163,8 +163,9 @@ namespace Link.Cob.NonSafe.Utility
                 Marshal.Copy(StartAddress, currIndex, 0, 1);
                 currentIndex = currIndex[0];
 
-                // An index outside START_DATA_INDEX..SRAMSize (for example after SRAM loss or on a blank SRAM) drops the main area
-                // back to empty. Earlier records are then treated as gone.
+                // An index outside START_DATA_INDEX..SRAMSize (for example after SRAM loss, or 0 on
+                // a blank SRAM) drops the main area back to empty. Earlier records are then treated
+                // as gone.
                 if ((currentIndex > SRAMSize) || (currentIndex < START_DATA_INDEX))
                     currentIndex = START_DATA_INDEX;
 

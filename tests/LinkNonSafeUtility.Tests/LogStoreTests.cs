@@ -59,6 +59,19 @@ namespace LinkNonSafeUtility.Tests
         }
 
         [Fact]
+        public void BlankSramStartsWithAnEmptyDataArea()
+        {
+            IntPtr start = SRAMAccess.SRAMGetPointer(SRAMAccess.SRAMOpen("RAM0:"));
+            Marshal.Copy(new long[] { 0 }, 0, start, 1);
+            SRAMAccess sram = SRAMAccess.Instance;
+            sram.OpenSRAM(false);
+            sram.SRAMFull = false;
+            Assert.True(sram.WriteData(DataPointTrendControl.CreateTrendPoint(Time1, 2, 7f, TrendLogStatus.Valid, TrendLogStatusDetail.None)));
+            Assert.Equal(IoDSErrors.SUCCESS, sram.ReadSRAMData());
+            Assert.Equal(2, sram.lstTrendData.Single().ChId);
+        }
+
+        [Fact]
         public void FullMainAreaSendsRecordsToReservedAreaUntilMoved()
         {
             SRAMAccess sram = EmptySram();
