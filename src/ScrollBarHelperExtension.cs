@@ -19,7 +19,6 @@ namespace Link.Cob.NonSafe.Utility
             public int nMin;
             public int nMax;
             public int nPage;
-            public int nPos;
         }
 
         private Control control;
@@ -45,7 +44,6 @@ namespace Link.Cob.NonSafe.Utility
                 info.nMax = contentHeight - 1;
                 info.nPage = control.ClientSize.Height;
             }
-            info.nPos = scrollPosition;
             return info;
         }
 
