@@ -26,8 +26,10 @@ namespace LinkNonSafeUtility.Tests
             LinkComponents.StartExternalInterfaces();
             Environment.SetEnvironmentVariable("INTERFACESDK_BOARD_GPIO", null);
 
+            object pcSwAccess = typeof(LinkComponents).GetField("PCSWAL", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            Assert.NotNull(pcSwAccess);
             object[] started = { LinkComponents.CcbSelectionLayer, LinkComponents.CcbDataClient, LinkComponents.IoDataServer,
-                                 LinkComponents.SystemImageManager, LinkComponents.WebServerAL };
+                                 LinkComponents.SystemImageManager, LinkComponents.WebServerAL, pcSwAccess };
             foreach (object service in started)
             {
                 Assert.True((bool)TestHost.Property(service, "IsRunning"), service.GetType().Name);
