@@ -342,7 +342,7 @@ namespace Link.Cob.NonSafe.Utility
         /// </summary>
         /// <param name="strPassphrase">Password to be used, encrypt method does not constraint on password length.</param>
         /// <param name="byData">Array to be encrypted</param>
-        /// <returns>Encrypted array</returns>
+        /// <returns>Encrypted array, or null when the CryptoApi fails</returns>
         public static byte[] encrypt(string strPassphrase, byte[] byData)
         {
             // Create a 'cipher text' variable.
@@ -394,7 +394,11 @@ namespace Link.Cob.NonSafe.Utility
                     cipherTextBytes,
                     ref dwDataLen,
                     dwBufferSize))
+                {
+                    // The buffer still holds the plain text, so it is not returned.
                     failed("CryptEncrypt");
+                    cipherTextBytes = null;
+                }
             }
             catch (Exception ex)
             {
@@ -482,7 +486,7 @@ namespace Link.Cob.NonSafe.Utility
         /// </summary>
         /// <param name="strPassphrase">Password to be used. Decrypt does not impose constraint on length of password</param>
         /// <param name="byData">Array to be decrypted</param>
-        /// <returns>Decrypted array</returns>
+        /// <returns>Decrypted array, or null when the CryptoApi fails</returns>
         public static byte[] decrypt(string strPassphrase, byte[] byData)
         {
             // We'll need to modify this, so clone the original array.
@@ -514,10 +518,12 @@ namespace Link.Cob.NonSafe.Utility
                     cipherTextBytes,
                     ref dwDataLen))
                     failed("CryptDecrypt");
-
-                // Copy to the returning array.
-                plainTextBytes = new byte[dwDataLen];
-                Buffer.BlockCopy(cipherTextBytes, 0, plainTextBytes, 0, (int)dwDataLen);
+                else
+                {
+                    // Copy to the returning array.
+                    plainTextBytes = new byte[dwDataLen];
+                    Buffer.BlockCopy(cipherTextBytes, 0, plainTextBytes, 0, (int)dwDataLen);
+                }
             }
             finally
             {
