@@ -37,6 +37,7 @@ namespace Link.Cob.NonSafe.Utility
             catch
             { 
                 LinkComponents.IsHMISettingsCorrupt=true;
+                hmiSettingsNotLoaded = true;
             }
 
             try
@@ -48,6 +49,7 @@ namespace Link.Cob.NonSafe.Utility
             catch
             {
                 LinkComponents.IsCobSettingsCorrupt = true;
+                cobSettingsNotLoaded = true;
             }
         }
 
@@ -58,6 +60,11 @@ namespace Link.Cob.NonSafe.Utility
         //cob settings
         private DataSet CobConfigurationTables = new DataSet();
 
+        // A file that failed to load is never written back, so its empty or partial tables
+        // cannot replace the settings stored in it.
+        private bool hmiSettingsNotLoaded;
+        private bool cobSettingsNotLoaded;
+
         public void CommitChanges()
         {
             // Each file is written in its own try block, so a failure writing the panel file does
@@ -67,7 +74,8 @@ namespace Link.Cob.NonSafe.Utility
                 // AcceptChanges clears row states before saving. WriteXml writes the current
                 // values in either case.
                 configurationTables.AcceptChanges();
-                configurationTables.WriteXml(configXml);
+                if (!hmiSettingsNotLoaded)
+                    configurationTables.WriteXml(configXml);
             }
             catch (Exception ex)
             {
@@ -77,7 +85,8 @@ namespace Link.Cob.NonSafe.Utility
             try
             {
                 CobConfigurationTables.AcceptChanges();
-                CobConfigurationTables.WriteXml(strCobConfigurationFileName);
+                if (!cobSettingsNotLoaded)
+                    CobConfigurationTables.WriteXml(strCobConfigurationFileName);
             }
             catch (Exception ex)
             {

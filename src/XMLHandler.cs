@@ -18,8 +18,8 @@ namespace Link.Cob.NonSafe.Utility
     {
         private const string ConstManifestRes = "Link.Cob.NonSafe.Utility.FirmwareUpgrade.Manifest.xsd";
         /// <summary>
-        /// This flag is set to false by the validation handler and is never set back to true, so
-        /// once one manifest fails validation, every later call on this instance is refused.
+        /// This flag is set to false by the validation handler and set back to true for each
+        /// manifest, so a manifest that failed validation does not refuse the next one.
         /// </summary>
         private bool validateResult = true;
 
@@ -60,6 +60,7 @@ namespace Link.Cob.NonSafe.Utility
         public Manifest GetManifestInformation(string manifestFilePath, out ManifestFileOperationResult manifestFileOperationResult)
         {
             Manifest manifest=null;
+            validateResult = true;
             try
             {
                 if (File.Exists(manifestFilePath))
@@ -69,7 +70,7 @@ namespace Link.Cob.NonSafe.Utility
                     using (XmlReader xmlReader = GetValidatingReader(ConstManifestRes, manifestFilePath))
                     {
                         // The flag is checked as soon as the reader is created, before any content
-                        // is read, so it only holds the result of earlier validations.
+                        // is read. Errors found while the content is read are thrown by the reader.
                         if (validateResult == false)
                         {
                             manifest = null;
@@ -97,7 +98,7 @@ namespace Link.Cob.NonSafe.Utility
                 {
                     manifest = null;
                     LinkTraceLog.WriteLine("XMLHandler -> GetManifestInformation -> Manifest file does not exist");
-                    throw new Exception("Manifest file does not exist");
+                    throw new FileNotFoundException("Manifest file does not exist", manifestFilePath);
                 }
                
               

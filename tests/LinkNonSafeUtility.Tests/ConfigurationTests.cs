@@ -53,6 +53,30 @@ namespace LinkNonSafeUtility.Tests
         }
 
         [Fact]
+        public void SettingsThatFailedToLoadAreNotOverwrittenByACommit()
+        {
+            TestHost.PutDefaultCobSettings();
+            string panel = File.ReadAllText(HmiFile);
+            string board = File.ReadAllText(TestHost.CobSettingsFile);
+            File.WriteAllText(TestHost.CobSettingsFile, board.Substring(0, board.Length / 2));
+            File.WriteAllText(HmiFile, panel.Substring(0, panel.Length / 2));
+            try
+            {
+                new Configuration().CommitChanges();
+
+                Assert.Equal(panel.Substring(0, panel.Length / 2), File.ReadAllText(HmiFile));
+                Assert.Equal(board.Substring(0, board.Length / 2), File.ReadAllText(TestHost.CobSettingsFile));
+            }
+            finally
+            {
+                File.WriteAllText(HmiFile, panel);
+                File.WriteAllText(TestHost.CobSettingsFile, board);
+                LinkComponents.IsHMISettingsCorrupt = false;
+                LinkComponents.IsCobSettingsCorrupt = false;
+            }
+        }
+
+        [Fact]
         public void CommittedChangesAndLicenceDatesAreReadByANewConfiguration()
         {
             TestHost.PutDefaultCobSettings();

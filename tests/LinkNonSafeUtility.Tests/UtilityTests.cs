@@ -53,12 +53,18 @@ namespace LinkNonSafeUtility.Tests
             Assert.NotNull(new XMLHandler().GetManifestInformation(TempFile("<Manifest />"), out result));
             Assert.Equal(ManifestFileOperationResult.Success, result);
 
-            foreach (string path in new[] { TempFile("<Manifest><Unknown /></Manifest>"), TempFile("not xml"), "/tmp/no-such-manifest.xml" })
+            XMLHandler handler = new XMLHandler();
+            foreach (string path in new[] { TempFile("<Manifest><Unknown /></Manifest>"), TempFile("not xml") })
             {
                 result = ManifestFileOperationResult.Success;
-                Assert.ThrowsAny<Exception>(() => new XMLHandler().GetManifestInformation(path, out result));
+                Assert.ThrowsAny<Exception>(() => handler.GetManifestInformation(path, out result));
                 Assert.Equal(ManifestFileOperationResult.ErrorInManifestFormat, result);
             }
+            Assert.NotNull(handler.GetManifestInformation(TempFile("<Manifest />"), out result));
+            Assert.Equal(ManifestFileOperationResult.Success, result);
+
+            Assert.ThrowsAny<Exception>(() => handler.GetManifestInformation("/tmp/no-such-manifest.xml", out result));
+            Assert.Equal(ManifestFileOperationResult.FileNotFound, result);
         }
 
         [Fact]
