@@ -26,7 +26,7 @@ namespace Link.Cob.NonSafe.Utility
         public static String PARAMETER_ID_INFO = "ParameterIDInfo";
         public static String DATA = "Data";
         public static String WRITEREQTYPE = "WriteReqType";
-        public static String READEREQTYPE = "WriteReqType";
+        public static String READEREQTYPE = "ReadReqType";
         /// <summary>
         /// This is the only numeric entry here and it is not a key.
         /// </summary>

@@ -641,8 +641,9 @@ namespace Link.Cob.NonSafe.Utility
         }
 
         /// <summary>
-        /// Element-wise match over the received array's length; a null array or a shorter sent
-        /// array throws, is shown in a message box, and gives false.
+        /// Element-wise match over the received array's length; a shorter received array does not
+        /// match, and a null array or a shorter sent array throws, is shown in a message box, and
+        /// gives false.
         /// </summary>
         private static bool CompareArrays(object objSentValue, object objCurValue)
         {
@@ -651,8 +652,10 @@ namespace Link.Cob.NonSafe.Utility
             uint[] SentValueArr = objSentValue as uint[];
             try
             {
-                // Extra elements in the sent array beyond the received length are not checked, and
-                // two empty arrays count as equal.
+                // A read-back shorter than what was written does not match. Two empty arrays count
+                // as equal.
+                if (CurValueArr.Length < SentValueArr.Length)
+                    bRetValue = false;
                 for (int count = 0; count < CurValueArr.Length; count++)
                 {
                     if (CurValueArr[count] != SentValueArr[count])

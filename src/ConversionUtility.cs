@@ -294,6 +294,7 @@ namespace Link.Cob.NonSafe.Utility
                 case (int)AIParam.AIParam_WarningWindowEnable:
                 case (int)AIParam.AIParam_LowDeviationEnable:
                 case (int)AIParam.AIParam_HighDeviationEnable:
+                case (int)AIParam.AIParam_AlarmInhibitEnable:
                 case (int)AIParam.AIParam_ExternalInhibitEnable:
                 case (int)AIParam.AIParam_ExternalResetEnable:
                 case (int)AIParam.AIParam_TimerEnable:
@@ -693,9 +694,10 @@ namespace Link.Cob.NonSafe.Utility
                     }
                     List<string> ReceivedChannelList = GetChannelList(lstReceivedNetChannelValue);
                     // The single-channel text depends on the output module's CNE type code held in
-                    // the same parameter list, so that parameter must be present before these
-                    // lists are formatted.
-                    bool isNormalCnE = (BooleanResponseCodes)parameterList.Find((int)ROParam.ROM_CNE_Type).Value == BooleanResponseCodes.Master;
+                    // the same parameter list. Without it a single channel shows the "enabled"
+                    // text, as in the raw path.
+                    ParameterIdValue cneType = parameterList.Find((int)ROParam.ROM_CNE_Type);
+                    bool isNormalCnE = cneType != null && (BooleanResponseCodes)cneType.Value == BooleanResponseCodes.Master;
                     objValue = GetButtonText(ReceivedChannelList, isNormalCnE, ChannelTypes.COB);
                     break;
 
@@ -950,7 +952,7 @@ namespace Link.Cob.NonSafe.Utility
         /// <returns></returns>
         private static object convertPsuParameterValue(int iParameterID, object value)
         {
-            var objValue = BooleanResponseCodes.NA;
+            object objValue = BooleanResponseCodes.NA;
             switch (iParameterID)
             {
                 case (int)INLocal_Param.LocalPSUParam_OperatingState:
@@ -978,6 +980,10 @@ namespace Link.Cob.NonSafe.Utility
                         objValue = BooleanResponseCodes.NonLatching;
                     }
 
+                    break;
+                default:
+                    // The fault and supervision types keep their numeric value.
+                    objValue = value;
                     break;
             }
 
@@ -1412,6 +1418,15 @@ namespace Link.Cob.NonSafe.Utility
                     };
                     objValue = time;
                     break;
+                case (int)ROParam.ROM_SchemeVotingChannel_Invalid:
+                case (int)ROParam.ROM_VotedFaultInptuChannelList_Invalid:
+                case (int)ROParam.ROM_VotedFaultInptuChannelList_Deenergised:
+                case (int)ROParam.ROM_VotedFaultInptuChannelList_Energised:
+                case (int)ROParam.ROM_SchemeInputChannelList:
+                case (int)ROParam.ROM_TimerChannelList:
+                    // As with the DIM channel lists, the uint[] is passed on unchanged.
+                    objValue = (uint[])value;
+                    break;
                 default:
                     objValue = BooleanResponseCodes.NA;
                     break;
@@ -1845,7 +1860,8 @@ namespace Link.Cob.NonSafe.Utility
                 case (int)ROParam.ROM_Operating_Action:
                 case (int)ROParam.ROM_CNE_Type:
                     BooleanResponseCodes Enable = (BooleanResponseCodes)value;
-                    if (Enable == BooleanResponseCodes.Pulse)
+                    // Pulse and Normal are the codes that convertROMParameterValue makes of true.
+                    if (Enable == BooleanResponseCodes.Pulse || Enable == BooleanResponseCodes.Normal)
                     {
                         objValue = true;
                     }

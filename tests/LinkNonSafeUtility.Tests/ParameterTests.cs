@@ -34,6 +34,26 @@ namespace LinkNonSafeUtility.Tests
         }
 
         [Fact]
+        public void ChannelListsSupplyTypesAndCneTypeKeepTheirSettingThroughConversion()
+        {
+            ParameterList received = new ParameterList { new ParameterIdValue { ParameterId = (int)ROParam.ROM_CNE_Type,
+                Value = ConversionUtility.convertParameterValue(ChannelTypes.COB, (int)ROParam.ROM_CNE_Type, false) } };
+            object channels = ConversionUtility.convertParameterValue(ChannelTypes.COB, (int)ROParam.ROM_SchemeInputChannelList, new uint[] { 5, 0, 2 });
+            Assert.Equal("i01, i03, o002", ConversionUtility.convertReceviedParameterToString(ChannelTypes.COB,
+                new ParameterIdValue { ParameterId = (int)ROParam.ROM_SchemeInputChannelList, Value = channels }, received));
+
+            Assert.Equal("Warning", ConvertAndShow(ChannelTypes.PSU, (int)INLocal_Param.LocalPSUParam_FaultType, (byte)PsuEventType.Warning));
+            Assert.Equal("Supervised (short and open circuit)", ConvertAndShow(ChannelTypes.LPSU, (int)INLocal_Param.LocalPSUParam_SupervisionType,
+                (byte)LocalPSUSupervisionType.SupervisedSCOC));
+
+            foreach (bool cneType in new[] { true, false })
+            {
+                object code = ConversionUtility.convertParameterValue(ChannelTypes.COB, (int)ROParam.ROM_CNE_Type, cneType);
+                Assert.Equal(cneType, ConversionUtility.convertReceviedParameter(ChannelTypes.COB, (int)ROParam.ROM_CNE_Type, code));
+            }
+        }
+
+        [Fact]
         public void CatalogueShiftTimeAndUnparsableValues()
         {
             var shift = (ShiftTime)ConversionUtility.convertAimSensorCatalogueDataToValue(ChannelTypes.AIMmA,
