@@ -48,8 +48,10 @@ namespace Link.Cob.NonSafe.Utility
             }
             set
             {
-
-                if (!_dataHashTable.ContainsKey(name))
+                // Null clears the entry, so the key reads as missing again.
+                if (value == null)
+                    _dataHashTable.Remove(name);
+                else if (!_dataHashTable.ContainsKey(name))
                 {
                     ParamsData dataLink = new ParamsData(value.GetType(), false, value);
                     _dataHashTable.Add(name, dataLink);

@@ -62,9 +62,8 @@ namespace Link.Cob.NonSafe.Utility
             try
             {
                 int strWidth, strSymbolWidth, sumWidth = 0, counter = 0;
-                // The using block disposes the Graphics passed in, so the caller must not draw
-                // with it after this call.
-                using (System.Drawing.Graphics g = graphics)
+                // The Graphics passed in belongs to the caller, so it is only measured with, never
+                // disposed.
                 {
 
                     strWidth = Convert.ToInt32(graphics.MeasureString(strTemp, controlFont).Width);
@@ -97,7 +96,7 @@ namespace Link.Cob.NonSafe.Utility
                             }
                         }
                         // If every character was kept, no ellipsis is added.
-                        if (counter != strTemp.Length)
+                        if (controlString.Length != strTemp.Length)
                             controlString = controlString + newString;
                     }
                 }

@@ -945,10 +945,10 @@ namespace Link.Cob.NonSafe.Utility
 
 
                 // The exit handler is attached only when at least one helper process reference
-                // exists.
+                // exists. It runs when this process exits, so the helpers do not outlive it.
                 if (CacheProcess != null || PCIALProcess != null || ModbusProcess != null)
                 {
-                    System.Diagnostics.Process.GetCurrentProcess().Exited += new EventHandler(LinkComponents_Exited);
+                    AppDomain.CurrentDomain.ProcessExit += new EventHandler(LinkComponents_Exited);
                 }
             }
             catch (Exception excp)

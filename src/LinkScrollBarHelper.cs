@@ -28,7 +28,8 @@ namespace Link.Cob.NonSafe.Utility
             {
                 throw new NullReferenceException("Control's parent cannot be null");
             }
-            // Calling this again replaces the earlier helper without disposing it.
+            // Calling this again disposes the earlier helper and removes its bar.
+            Dispose();
             helper = new ScrollBarHelperExtension(ctrl);
 
             //add a vScrollBar

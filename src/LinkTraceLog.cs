@@ -29,7 +29,8 @@ namespace Link.Cob.NonSafe.Utility
                 {
                     //If log file size got exceeds then remove the trace listeners.
                     int iCount = Trace.Listeners.Count;
-                    for (int i = 0; i < iCount; i++)
+                    // From the end, so that removing a listener does not shift the ones still to come.
+                    for (int i = iCount - 1; i >= 0; i--)
                     {
                         TraceListener tracelistener = Trace.Listeners[i];
                         if (tracelistener.Name.Equals("LINK") || tracelistener.Name.Equals("LogFileAfterMemoryFull"))

@@ -163,12 +163,11 @@ namespace Link.Cob.NonSafe.Utility
             closeButtonClicked = false;
         }
         /// <summary>
-        /// When isSecondDisabled is true nothing is stored, so Hour and Minute both read 0 and
-        /// cannot be told apart from a chosen time of 00:00.
+        /// For hour-and-minute pickers, which have the seconds disabled; Seconds stays 0.
         /// </summary>
         public PopupEventArgs(int iHour, int iMinute, bool isSecondDisabled)
         {
-            if (!isSecondDisabled)
+            if (isSecondDisabled)
             {
                 iMin = iMinute;             
                 iHr = iHour;

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Reflection;
+using System.Threading;
 using Link.Cob.LinkInterfaces;
 using Link.Cob.NonSafe.Utility;
 using Microsoft.Win32;
@@ -51,6 +53,39 @@ namespace LinkNonSafeUtility.Tests
             }
             Assert.True(LinkComponents.CacheProcess.WaitForExit(5000));
             Assert.True(LinkComponents.ModbusProcess.WaitForExit(5000));
+        }
+
+        [Fact]
+        public void HelperProgramsEndWhenTheSoftwareExits()
+        {
+            TestHost.PutDefaultCobSettings();
+            ProcessStartInfo start = new ProcessStartInfo("mono", Path.Combine(TestHost.Folder, "ExitHost.exe"))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            int cacheId = 0;
+            using (Process host = Process.Start(start))
+            {
+                string line;
+                while ((line = host.StandardOutput.ReadLine()) != null && !int.TryParse(line, out cacheId)) { }
+                Assert.True(host.WaitForExit(10000));
+            }
+            Func<bool> cacheRunning = () =>
+            {
+                try { return !Process.GetProcessById(cacheId).HasExited; }
+                catch (ArgumentException) { return false; }
+            };
+            try
+            {
+                Assert.NotEqual(0, cacheId);
+                Assert.True(SpinWait.SpinUntil(() => !cacheRunning(), 5000));
+            }
+            finally
+            {
+                if (cacheRunning())
+                    Process.GetProcessById(cacheId).Kill();
+            }
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -137,6 +138,32 @@ namespace LinkNonSafeUtility.Tests
             Assert.Equal(MessageBoxResult.Yes, data["MsgBoxResult"]);
             Assert.Null(data["Missing"]);
             Assert.Equal(MessageBoxResult.Yes, new PopupEventArgs(data).MsgBoxResult);
+
+            data["MsgBoxResult"] = null;
+            data["Missing"] = null;
+            Assert.Null(data["MsgBoxResult"]);
+            Assert.Null(data["Missing"]);
+        }
+
+        [Fact]
+        public void HourAndMinutePickerKeepsTheChosenTime()
+        {
+            PopupEventArgs picked = new PopupEventArgs(7, 45, true);
+            Assert.Equal(new[] { 7, 45, 0 }, new[] { picked.Hour, picked.Minute, picked.Seconds });
+        }
+
+        [Fact]
+        public void TextIsShortenedToTheControlWidthAndTheGraphicsStaysUsable()
+        {
+            using (Bitmap bitmap = new Bitmap(200, 50))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
+            using (Font font = new Font(FontFamily.GenericSansSerif, 10))
+            {
+                Assert.Equal("short", GeneralUtility.calculateStringAsControlWidth("short", graphics, font, 1000));
+                string shortened = GeneralUtility.calculateStringAsControlWidth(new string('W', 50), graphics, font, 100);
+                Assert.EndsWith("...", shortened);
+                Assert.True(graphics.MeasureString(shortened, font).Width < 100);
+            }
         }
     }
 }
