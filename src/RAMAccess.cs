@@ -503,7 +503,9 @@ namespace Link.Cob.NonSafe.Utility
                 }
             }
 
-                result = Link.Cob.LinkInterfaces.IoDSErrors.NOERROR;
+                // A record that failed to decode keeps the health failure set in the loop.
+                if (result != Link.Cob.LinkInterfaces.IoDSErrors.SRAMHealthFailure)
+                    result = Link.Cob.LinkInterfaces.IoDSErrors.NOERROR;
             }
             catch (Exception ex)
             {
@@ -544,6 +546,7 @@ namespace Link.Cob.NonSafe.Utility
                 }
                 else
                 {
+                    writed = false;
                     LinkTraceLog.WriteLine("RAM Array full event data lost");
                 }
             }

@@ -174,10 +174,12 @@ namespace Link.Cob.NonSafe.Utility
 
                 if (SRAMState)//True
                 {
-                    // The reserved index is taken as stored, without the range check the main
-                    // index gets.
+                    // The reserved index gets the same range check as the main index: outside
+                    // START_DATA_INDEX_RESERVED_AREA..SRAMSizeReservedArea the area is empty.
                     Marshal.Copy(reservedAreaStartAddress, currIndex, 0, 1);
                     reservedAreaCurrentIndex = currIndex[0];
+                    if ((reservedAreaCurrentIndex > SRAMSizeReservedArea) || (reservedAreaCurrentIndex < START_DATA_INDEX_RESERVED_AREA))
+                        reservedAreaCurrentIndex = START_DATA_INDEX_RESERVED_AREA;
                     // Restores the full state, so WriteData keeps filling the reserved area after
                     // a restart.
                     SRAMStatus = SRAMState;

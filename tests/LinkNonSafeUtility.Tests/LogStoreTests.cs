@@ -126,6 +126,7 @@ namespace LinkNonSafeUtility.Tests
             Assert.True(ram.WriteData(DataPointTrendControl.CreateTrendPoint(Time1, 5, 3.5f, TrendLogStatus.Valid, TrendLogStatusDetail.None)));
             Assert.True(ram.WriteData(DataPointTrendControl.CreateTrendPoint(Time2, 6, 4.5f, TrendLogStatus.Invalid, TrendLogStatusDetail.Fault)));
             Assert.False(ram.WriteData(new List<byte>(new byte[RAMAccess.SRAMSize - 8 - 32 + 1])));
+            Assert.False(ram.WriteData(DataPointTrendControl.CreateTrendPoint(Time2, 7, 5.5f, TrendLogStatus.Valid, TrendLogStatusDetail.None)));
 
             Assert.Equal(IoDSErrors.NOERROR, ram.ReadRAMData());
             Assert.Equal(new[] { 5, 6 }, ram.lstTrendData.Select(t => t.ChId));
