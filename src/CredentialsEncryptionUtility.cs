@@ -37,11 +37,11 @@ namespace Link.Cob.NonSafe.Utility
                 {
                     byte[] keyBytes = Encoding.ASCII.GetBytes(PasswordHash);
                   
-                    using (RijndaelManaged symmetricKey_1 = new RijndaelManaged())
+                    using (RijndaelManaged symmetricKey = new RijndaelManaged())
                     {
-                        symmetricKey_1.Mode = CipherMode.CBC;
-                        symmetricKey_1.Padding = PaddingMode.Zeros;
-                        using (var encryptor = symmetricKey_1.CreateEncryptor(keyBytes, Encoding.ASCII.GetBytes(strKey)))
+                        symmetricKey.Mode = CipherMode.CBC;
+                        symmetricKey.Padding = PaddingMode.Zeros;
+                        using (var encryptor = symmetricKey.CreateEncryptor(keyBytes, Encoding.ASCII.GetBytes(strKey)))
                         {
                             using (var memoryStream = new System.IO.MemoryStream())
                             {
@@ -87,11 +87,11 @@ namespace Link.Cob.NonSafe.Utility
                 try
                 {
                     byte[] keyBytes = Encoding.ASCII.GetBytes(PasswordHash);
-                    using (RijndaelManaged symmetricKey_1 = new RijndaelManaged())
+                    using (RijndaelManaged symmetricKey = new RijndaelManaged())
                     {
-                        symmetricKey_1.Mode = CipherMode.CBC;
-                        symmetricKey_1.Padding = PaddingMode.Zeros;
-                        using (var encryptor = symmetricKey_1.CreateEncryptor(keyBytes, Encoding.ASCII.GetBytes(strKey)))
+                        symmetricKey.Mode = CipherMode.CBC;
+                        symmetricKey.Padding = PaddingMode.Zeros;
+                        using (var encryptor = symmetricKey.CreateEncryptor(keyBytes, Encoding.ASCII.GetBytes(strKey)))
                         {
                             using (var memoryStream = new System.IO.MemoryStream())
                             {
@@ -180,13 +180,13 @@ namespace Link.Cob.NonSafe.Utility
                 byte[] plainTextBytes;
                 int decryptedByteCount;
                
-                using (RijndaelManaged symmetricKey_1 = new RijndaelManaged())
+                using (RijndaelManaged symmetricKey = new RijndaelManaged())
                 {
                     //Here 'mode' must be same as used in encryption process 
                     //The zero padding added on encryption is left in the decrypted bytes
-                    symmetricKey_1.Mode = CipherMode.CBC;
-                    symmetricKey_1.Padding = PaddingMode.None;
-                    using (var decryptor = symmetricKey_1.CreateDecryptor(keyBytes, Encoding.ASCII.GetBytes(strKey)))
+                    symmetricKey.Mode = CipherMode.CBC;
+                    symmetricKey.Padding = PaddingMode.None;
+                    using (var decryptor = symmetricKey.CreateDecryptor(keyBytes, Encoding.ASCII.GetBytes(strKey)))
                     {
                         using (var memoryStream = new System.IO.MemoryStream(cipherTextBytes))
                         {
@@ -258,17 +258,16 @@ namespace Link.Cob.NonSafe.Utility
         public static byte[] DecryptHash(byte[] cipherTextBytes, string strKey)
         {
             byte[] plainTextBytes = null;
-            string plainText = string.Empty;
             if (cipherTextBytes != null && cipherTextBytes.Length > 0)
             {
                 byte[] keyBytes = Encoding.ASCII.GetBytes(PasswordHash);
-                using (RijndaelManaged symmetricKey_1 = new RijndaelManaged())
+                using (RijndaelManaged symmetricKey = new RijndaelManaged())
                 {
                     //Here 'mode' must be same as used in encryption process 
                     //The zero padding added on encryption is left in the decrypted bytes
-                    symmetricKey_1.Mode = CipherMode.CBC;
-                    symmetricKey_1.Padding = PaddingMode.None;
-                    using (var decryptor = symmetricKey_1.CreateDecryptor(keyBytes, Encoding.ASCII.GetBytes(strKey)))
+                    symmetricKey.Mode = CipherMode.CBC;
+                    symmetricKey.Padding = PaddingMode.None;
+                    using (var decryptor = symmetricKey.CreateDecryptor(keyBytes, Encoding.ASCII.GetBytes(strKey)))
                     {
                         using (var memoryStream = new System.IO.MemoryStream(cipherTextBytes))
                         {
@@ -355,9 +354,9 @@ namespace Link.Cob.NonSafe.Utility
                 // Create a 'crypto provider' instance using CryptAcquireContext().
                 if (!WinApi.CryptAcquireContext(ref hCryptProv,
                     null,
-                    "Microsoft Enhanced RSA and AES Cryptographic Provider",
-                    (uint)WinApi.PROV_RSA_AES,
-                    (uint)WinApi.CRYPT_VERIFYCONTEXT))
+                    WinApi.MS_ENHAES_PROV,
+                    WinApi.PROV_RSA_AES,
+                    WinApi.CRYPT_VERIFYCONTEXT))
                     failed("CryptAcquireContext");
 
                 // Get the key.
@@ -447,7 +446,7 @@ namespace Link.Cob.NonSafe.Utility
             {
                 // Create a CryptoApi SHA256 hasher object.
                 if (!WinApi.CryptCreateHash(hProv,
-                    (uint)WinApi.CALG_SHA_256,
+                    WinApi.CALG_SHA_256,
                     IntPtr.Zero,
                     0,
                     ref hCryptHash))
@@ -465,9 +464,9 @@ namespace Link.Cob.NonSafe.Utility
 
                 // Create the key for enc/dec.
                 if (!WinApi.CryptDeriveKey(hProv,
-                    (uint)WinApi.CALG_AES_256,
+                    WinApi.CALG_AES_256,
                     hCryptHash,
-                    4,
+                    WinApi.CRYPT_CREATE_SALT,
                     ref hCryptKey))
                     failed("CryptDeriveKey");
             }
@@ -490,7 +489,7 @@ namespace Link.Cob.NonSafe.Utility
         public static byte[] decrypt(string strPassphrase, byte[] byData)
         {
             // We'll need to modify this, so clone the original array.
-            byte[] cipherTextBytes = (byData.Clone() as byte[]);
+            byte[] cipherTextBytes = (byte[])byData.Clone();
 
             byte[] plainTextBytes = null;
             IntPtr hCryptProv = IntPtr.Zero;
@@ -501,9 +500,9 @@ namespace Link.Cob.NonSafe.Utility
                 // Create a 'crypto provider' instance with CryptAcquireContext().
                 if (!WinApi.CryptAcquireContext(ref hCryptProv,
                     null,
-                    "Microsoft Enhanced RSA and AES Cryptographic Provider",
-                    (uint)WinApi.PROV_RSA_AES,
-                    (uint)WinApi.CRYPT_VERIFYCONTEXT))
+                    WinApi.MS_ENHAES_PROV,
+                    WinApi.PROV_RSA_AES,
+                    WinApi.CRYPT_VERIFYCONTEXT))
                     failed("CryptAcquireContext");
 
                 // Get the key.
@@ -551,14 +550,14 @@ namespace Link.Cob.NonSafe.Utility
                     // Create a 'crypto provider' instance using CryptAcquireContext().
                     if (!WinApi.CryptAcquireContext(ref hCryptProv,
                         null,
-                        "Microsoft Enhanced RSA and AES Cryptographic Provider",
-                        (uint)WinApi.PROV_RSA_AES,
-                        (uint)WinApi.CRYPT_VERIFYCONTEXT))
+                        WinApi.MS_ENHAES_PROV,
+                        WinApi.PROV_RSA_AES,
+                        WinApi.CRYPT_VERIFYCONTEXT))
                         failed("CryptAcquireContext");
 
                     // Create a SHA 256-bit hash object.
                     if (!WinApi.CryptCreateHash(hCryptProv,
-                        (uint)WinApi.CALG_SHA_256,
+                        WinApi.CALG_SHA_256,
                         IntPtr.Zero,
                         0,
                         ref hCryptHash))
@@ -607,14 +606,14 @@ namespace Link.Cob.NonSafe.Utility
                     // Create a 'crypto provider' instance using CryptAcquireContext().
                     if (!Win32API.CryptAcquireContext(ref hCryptProv,
                         null,
-                        "Microsoft Enhanced RSA and AES Cryptographic Provider",
-                        (uint)WinApi.PROV_RSA_AES,
-                        (uint)WinApi.CRYPT_VERIFYCONTEXT))
+                        WinApi.MS_ENHAES_PROV,
+                        WinApi.PROV_RSA_AES,
+                        WinApi.CRYPT_VERIFYCONTEXT))
                         failed("CryptAcquireContext");
 
                     // Create a SHA 256-bit hash object.
                     if (!Win32API.CryptCreateHash(hCryptProv,
-                        (uint)WinApi.CALG_SHA_256,
+                        WinApi.CALG_SHA_256,
                         IntPtr.Zero,
                         0,
                         ref hCryptHash))
@@ -678,11 +677,11 @@ namespace Link.Cob.NonSafe.Utility
                 {
                     byte[] keyBytes = Encoding.ASCII.GetBytes(PasswordHash);
                     
-                    using (RijndaelManaged symmetricKey_1 = new RijndaelManaged())
+                    using (RijndaelManaged symmetricKey = new RijndaelManaged())
                     {
-                        symmetricKey_1.Mode = CipherMode.CBC;
-                        symmetricKey_1.Padding = PaddingMode.Zeros;
-                        using (var encryptor = symmetricKey_1.CreateEncryptor(keyBytes, Encoding.ASCII.GetBytes(strKey)))
+                        symmetricKey.Mode = CipherMode.CBC;
+                        symmetricKey.Padding = PaddingMode.Zeros;
+                        using (var encryptor = symmetricKey.CreateEncryptor(keyBytes, Encoding.ASCII.GetBytes(strKey)))
                         {
                             using (var memoryStream = new System.IO.MemoryStream())
                             {
