@@ -40,7 +40,7 @@ namespace Link.Cob.NonSafe.Utility
             RAMByteArray = new byte[MAX_SIZE];
             currentIndex = 0;
             StartAddress = 0;
-            (RAMByteArray).CopyToRAM(BitConverter.GetBytes(currentIndex), 0, 0, 8);//first time write 8 byte that represents current length
+            RAMByteArray.CopyToRAM(BitConverter.GetBytes(currentIndex), 0, 0, 8);//first time write 8 byte that represents current length
             currentIndex = START_DATA_INDEX;
             lstEventData = new List<Link.Cob.LinkInterfaces.EventData>();
             lstTrendData = new List<Link.Cob.LinkInterfaces.ChannelTrendValues>();
@@ -526,14 +526,14 @@ namespace Link.Cob.NonSafe.Utility
             bool writed = true;
             try
             {
-                if (SRAMFull != true)
+                if (!SRAMFull)
                 {
                     // The record's end offset, currentIndex + data.Count, must not pass SRAMSize.
                     // A null list throws here and the catch below returns false.
                     if (currentIndex <= SRAMSize - data.Count)
                     {
                         long CurrentAddress = StartAddress + currentIndex;
-                        (RAMByteArray).CopyToRAM(data.ToArray(), 0, CurrentAddress, data.Count);
+                        RAMByteArray.CopyToRAM(data.ToArray(), 0, CurrentAddress, data.Count);
                         currentIndex += data.Count;
 
                         LinkTraceLog.WriteLine("RAM current Index:" + currentIndex.ToString());
@@ -590,22 +590,22 @@ namespace Link.Cob.NonSafe.Utility
            }
        }
 
-       public static void CopyFromRAM(this byte[] dummySRAM, long StartDummyRAMAddress, byte[] sourceArray, int startIndex, int count)
+       public static void CopyFromRAM(this byte[] dummySRAM, long StartDummyRAMAddress, byte[] destinationArray, int startIndex, int count)
        {
            for (int index = 0; index < count; index++)
            {
-               sourceArray[startIndex++] = dummySRAM[StartDummyRAMAddress++];
+               destinationArray[startIndex++] = dummySRAM[StartDummyRAMAddress++];
            }
        }
        /// <summary>
        /// Each value is built from 8 consecutive bytes by BitConverter in machine byte order.
        /// GetRange throws ArgumentException when fewer than 8 bytes remain.
        /// </summary>
-       public static void CopyFromRAM(this byte[] dummySRAM, long StartDummyRAMAddress, long[] sourceArray, int startIndex, int count)
+       public static void CopyFromRAM(this byte[] dummySRAM, long StartDummyRAMAddress, long[] destinationArray, int startIndex, int count)
        {
            for (int index = 0; index < count; index++)
            {
-               sourceArray[startIndex++] = BitConverter.ToInt64((new List<byte>(dummySRAM)).GetRange((int)StartDummyRAMAddress, 8).ToArray(), 0);
+               destinationArray[startIndex++] = BitConverter.ToInt64((new List<byte>(dummySRAM)).GetRange((int)StartDummyRAMAddress, 8).ToArray(), 0);
                StartDummyRAMAddress += 8;
            }
        }
@@ -613,11 +613,11 @@ namespace Link.Cob.NonSafe.Utility
        /// <summary>
        /// Same as the long version, with 4 bytes per value.
        /// </summary>
-       public static void CopyFromRAM(this byte[] dummySRAM, long StartDummyRAMAddress, float[] sourceArray, int startIndex, int count)
+       public static void CopyFromRAM(this byte[] dummySRAM, long StartDummyRAMAddress, float[] destinationArray, int startIndex, int count)
        {
            for (int index = 0; index < count; index++)
            {
-               sourceArray[startIndex++] = BitConverter.ToSingle((new List<byte>(dummySRAM)).GetRange((int)StartDummyRAMAddress, 4).ToArray(), 0);
+               destinationArray[startIndex++] = BitConverter.ToSingle((new List<byte>(dummySRAM)).GetRange((int)StartDummyRAMAddress, 4).ToArray(), 0);
                StartDummyRAMAddress += 4;
            }
        }
@@ -626,11 +626,11 @@ namespace Link.Cob.NonSafe.Utility
        /// <summary>
        /// Same as the long version, with 2 bytes per value.
        /// </summary>
-       public static void CopyFromRAM(this byte[] dummySRAM, long StartDummyRAMAddress, short[] sourceArray, int startIndex, int count)
+       public static void CopyFromRAM(this byte[] dummySRAM, long StartDummyRAMAddress, short[] destinationArray, int startIndex, int count)
        {
            for (int index = 0; index < count; index++)
            {
-               sourceArray[startIndex++] = BitConverter.ToInt16((new List<byte>(dummySRAM)).GetRange((int)StartDummyRAMAddress, 2).ToArray(), 0);
+               destinationArray[startIndex++] = BitConverter.ToInt16((new List<byte>(dummySRAM)).GetRange((int)StartDummyRAMAddress, 2).ToArray(), 0);
                StartDummyRAMAddress += 2;
            }
        }

@@ -74,16 +74,16 @@ namespace Link.Cob.NonSafe.Utility
         /// </summary>
         private EventData evtValue=null;
 
-        [System.Runtime.InteropServices.DllImport("sramsdk.dll")]
+        [DllImport("sramsdk.dll")]
         public static extern IntPtr SRAMOpen(string deviceName);
 
-        [System.Runtime.InteropServices.DllImport("sramsdk.dll")]
+        [DllImport("sramsdk.dll")]
         public static extern bool SRAMClose(IntPtr deviceName);
 
-        [System.Runtime.InteropServices.DllImport("sramsdk.dll")]
+        [DllImport("sramsdk.dll")]
         public static extern IntPtr SRAMGetPointer(IntPtr deviceName);
 
-        [System.Runtime.InteropServices.DllImport("sramsdk.dll")]
+        [DllImport("sramsdk.dll")]
         public static extern bool SRAMFreePointer(IntPtr deviceName, IntPtr baseAddress);
 
         [DllImport("Coredll.dll")]
@@ -479,7 +479,7 @@ namespace Link.Cob.NonSafe.Utility
                                                 Marshal.Copy(readPointer, data, 0, length);
                                                 readPointer = new IntPtr(readPointer.ToInt64() + length);
                                                 leftIndex = leftIndex - length;
-                                                evtValue.LocationTag = Encoding.Unicode.GetString(data, 0, (int)length);
+                                                evtValue.LocationTag = Encoding.Unicode.GetString(data, 0, length);
                                             }
                                             else
                                                 evtValue.LocationTag = string.Empty;
@@ -495,18 +495,18 @@ namespace Link.Cob.NonSafe.Utility
 
                                                 if (length > 0)
                                                 {
-                                                    byte[] custom_1 = new byte[255];
-                                                    Marshal.Copy(readPointer, custom_1, 0, (int)length);
+                                                    byte[] customName = new byte[255];
+                                                    Marshal.Copy(readPointer, customName, 0, length);
                                                     readPointer = new IntPtr(readPointer.ToInt64() + length);
                                                     leftIndex = leftIndex - length;
-                                                    evtValue.CustomName = Encoding.Unicode.GetString(custom_1, 0, (int)length);
+                                                    evtValue.CustomName = Encoding.Unicode.GetString(customName, 0, length);
                                                 }
                                                 else
                                                     evtValue.CustomName = string.Empty;
                                             }
                                             // A calibration failure adds a 4-byte float after the
                                             // strings. Other description ids add nothing.
-                                            switch ((UInt16)evtValue.EventDesriptionID)
+                                            switch (evtValue.EventDesriptionID)
                                             {
                                                 //For Calibration Log
                                                 case Events.COB_CAL_FAILED:
@@ -576,7 +576,7 @@ namespace Link.Cob.NonSafe.Utility
                                                         break;
                                                     default:
                                                         break;
-                                                };
+                                                }
                                             }
                                             else if (evtValue.EventCatagory == Eventcatagory.CATEGORY_OPERATIONS)
                                             {
@@ -598,11 +598,11 @@ namespace Link.Cob.NonSafe.Utility
                                                         if (length > 0)
                                                         {
                                                             byte[] tempOldCredentials = new byte[255];
-                                                            Marshal.Copy(readPointer, tempOldCredentials, 0, (int)length);
+                                                            Marshal.Copy(readPointer, tempOldCredentials, 0, length);
                                                             readPointer = new IntPtr(readPointer.ToInt64() + length);
                                                             leftIndex = leftIndex - length;
 
-                                                            evtValue.Data = CredentialsEncryptionUtility.Decrypt(Encoding.Unicode.GetString(tempOldCredentials, 0, (int)length));
+                                                            evtValue.Data = CredentialsEncryptionUtility.Decrypt(Encoding.Unicode.GetString(tempOldCredentials, 0, length));
                                                         }
                                                         else
                                                             evtValue.Data = string.Empty;
@@ -621,11 +621,11 @@ namespace Link.Cob.NonSafe.Utility
                                                         if (length > 0)
                                                         {
                                                             byte[] tempOldCredentials = new byte[255];
-                                                            Marshal.Copy(readPointer, tempOldCredentials, 0, (int)length);
+                                                            Marshal.Copy(readPointer, tempOldCredentials, 0, length);
                                                             readPointer = new IntPtr(readPointer.ToInt64() + length);
                                                             leftIndex = leftIndex - length;
 
-                                                            evtValue.Data = Encoding.Unicode.GetString(tempOldCredentials, 0, (int)length);
+                                                            evtValue.Data = Encoding.Unicode.GetString(tempOldCredentials, 0, length);
                                                         }
                                                         else
                                                         {
@@ -675,7 +675,7 @@ namespace Link.Cob.NonSafe.Utility
                                                 Marshal.Copy(readPointer, data, 0, length);
                                                 readPointer = new IntPtr(readPointer.ToInt64() + length);
                                                 leftIndex = leftIndex - length;
-                                                evtValue.LocationTag = Encoding.Unicode.GetString(data, 0, (int)length);
+                                                evtValue.LocationTag = Encoding.Unicode.GetString(data, 0, length);
                                             }
                                             else
                                                 evtValue.LocationTag = string.Empty;
