@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Link.Cob.LinkInterfaces;
-using Link.Cob.NonSafe.Utility;
 
 namespace Link.Cob.NonSafe.Utility
 {
@@ -175,8 +174,7 @@ namespace Link.Cob.NonSafe.Utility
         /// </summary>
         public void CreateCcbDriverRequestFrame()
         {
-            byte[] arrCommand = this.ApduRequest.ToArray();
-            List<byte> lstCommand = arrCommand.ToList<byte>();
+            List<byte> lstCommand = this.ApduRequest.ToList();
             MemoryStream msCommand = new MemoryStream();
             BinaryWriter brCommand = new BinaryWriter(msCommand);
             try
@@ -200,7 +198,7 @@ namespace Link.Cob.NonSafe.Utility
                 lstCommand.Insert(0, dwPacketLgth[0]);
 
 
-                byte reqResFlag = (byte)16; //init to request
+                byte reqResFlag = 16; //init to request
                 byte ccbCommFlag = 0x03; //init to Communications Control Byte
                 lstCommand.Insert(0, ccbCommFlag);
                 lstCommand.Insert(0, reqResFlag);
@@ -257,11 +255,11 @@ namespace Link.Cob.NonSafe.Utility
                 if (this.lstPacketLocationInfo == null)
                 {
                     this.lstPacketLocationInfo = new List<PacketLocationInfo>();
-                    this.lstPacketLocationInfo.Add(new PacketLocationInfo(0, INPUT_VALUE_DATA_SIZE));
-                    this.lstPacketLocationInfo.Add(new PacketLocationInfo(INPUT_1_16_INDEX, 130));
-                    this.lstPacketLocationInfo.Add(new PacketLocationInfo(INPUT_17_32_INDEX, 130));
-                    this.lstPacketLocationInfo.Add(new PacketLocationInfo(INPUT_33_48_INDEX, 130));
-                    this.lstPacketLocationInfo.Add(new PacketLocationInfo(INPUT_49_64_INDEX, 130));
+                    this.lstPacketLocationInfo.Add(new PacketLocationInfo(INPUT_VALUES, INPUT_VALUE_DATA_SIZE));
+                    this.lstPacketLocationInfo.Add(new PacketLocationInfo(INPUT_1_16_INDEX, INPUT_DETAIL_DATA_SIZE));
+                    this.lstPacketLocationInfo.Add(new PacketLocationInfo(INPUT_17_32_INDEX, INPUT_DETAIL_DATA_SIZE));
+                    this.lstPacketLocationInfo.Add(new PacketLocationInfo(INPUT_33_48_INDEX, INPUT_DETAIL_DATA_SIZE));
+                    this.lstPacketLocationInfo.Add(new PacketLocationInfo(INPUT_49_64_INDEX, INPUT_DETAIL_DATA_SIZE));
                     this.lstPacketLocationInfo.Add(new PacketLocationInfo(OUTPUT_1_32_INDEX, OUTPUT_DETAIL_DATA_SIZE));
                     this.lstPacketLocationInfo.Add(new PacketLocationInfo(OUTPUT_33_64_INDEX, OUTPUT_DETAIL_DATA_SIZE));
                     this.lstPacketLocationInfo.Add(new PacketLocationInfo(OUTPUT_65_96_INDEX, OUTPUT_DETAIL_DATA_SIZE));

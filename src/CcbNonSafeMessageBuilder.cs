@@ -24,16 +24,17 @@ namespace Link.Cob.NonSafe.Utility
 
                 if (inputType == typeof(CcbDCRequestMessage))
                 {
+                    CcbDCRequestMessage dcRequest = (CcbDCRequestMessage)ccbMessage;
                     CcbSLRequestMessage newMessage = new CcbSLRequestMessage();
-                    newMessage.TimingExpectation = ((CcbDCRequestMessage)ccbMessage).TimingExpectation;
+                    newMessage.TimingExpectation = dcRequest.TimingExpectation;
                     // ApduRequest is appended to the new message's own list, so the input list
                     // object is not shared with the new message.
-                    newMessage.ApduRequest.AddRange(((CcbDCRequestMessage)ccbMessage).ApduRequest);
-                    newMessage.IExtCommunicationSource = ((CcbDCRequestMessage)ccbMessage).IExtCommunicationSource;
-                    newMessage.LinkCommandType = ((CcbDCRequestMessage)ccbMessage).LinkCommandType;
-                    newMessage.WebRequestID = ((CcbDCRequestMessage)ccbMessage).WebRequestID;
-                    newMessage.CommandRetryCount = ((CcbDCRequestMessage)ccbMessage).CommandRetryCount;
-                    newMessage.LinkCommandPriority = ((CcbDCRequestMessage)ccbMessage).LinkCommandPriority;
+                    newMessage.ApduRequest.AddRange(dcRequest.ApduRequest);
+                    newMessage.IExtCommunicationSource = dcRequest.IExtCommunicationSource;
+                    newMessage.LinkCommandType = dcRequest.LinkCommandType;
+                    newMessage.WebRequestID = dcRequest.WebRequestID;
+                    newMessage.CommandRetryCount = dcRequest.CommandRetryCount;
+                    newMessage.LinkCommandPriority = dcRequest.LinkCommandPriority;
                     returnMessage = newMessage;
                 }
                 else if (inputType == typeof(CcbSLRequestMessage))
@@ -41,17 +42,18 @@ namespace Link.Cob.NonSafe.Utility
                     // Only this step carries SourceAddress, RequestType and CcbSLMessageSource
                     // forward; the driver frame header is built from SourceAddress and
                     // RequestType.
+                    CcbSLRequestMessage slRequest = (CcbSLRequestMessage)ccbMessage;
                     CcbDriverMessage newMessage = new CcbDriverMessage();
-                    newMessage.TimingExpectation = ((CcbSLRequestMessage)ccbMessage).TimingExpectation;
-                    newMessage.SourceAddress = ((CcbSLRequestMessage)ccbMessage).SourceAddress;
-                    newMessage.RequestType = ((CcbSLRequestMessage)ccbMessage).RequestType;
-                    newMessage.ApduRequest.AddRange(((CcbSLRequestMessage)ccbMessage).ApduRequest);
-                    newMessage.CcbSLMessageSource = ((CcbSLRequestMessage)ccbMessage).CcbSLMessageSource;
-                    newMessage.IExtCommunicationSource = ((CcbSLRequestMessage)ccbMessage).IExtCommunicationSource;
-                    newMessage.LinkCommandType = ((CcbSLRequestMessage)ccbMessage).LinkCommandType;
-                    newMessage.WebRequestID = ((CcbSLRequestMessage)ccbMessage).WebRequestID;
-                    newMessage.CommandRetryCount = ((CcbSLRequestMessage)ccbMessage).CommandRetryCount;
-                    newMessage.LinkCommandPriority = ((CcbSLRequestMessage)ccbMessage).LinkCommandPriority;
+                    newMessage.TimingExpectation = slRequest.TimingExpectation;
+                    newMessage.SourceAddress = slRequest.SourceAddress;
+                    newMessage.RequestType = slRequest.RequestType;
+                    newMessage.ApduRequest.AddRange(slRequest.ApduRequest);
+                    newMessage.CcbSLMessageSource = slRequest.CcbSLMessageSource;
+                    newMessage.IExtCommunicationSource = slRequest.IExtCommunicationSource;
+                    newMessage.LinkCommandType = slRequest.LinkCommandType;
+                    newMessage.WebRequestID = slRequest.WebRequestID;
+                    newMessage.CommandRetryCount = slRequest.CommandRetryCount;
+                    newMessage.LinkCommandPriority = slRequest.LinkCommandPriority;
                     returnMessage = newMessage;
                 }
                 else if (inputType == typeof(CcbDriverMessage))
@@ -59,25 +61,27 @@ namespace Link.Cob.NonSafe.Utility
                     // From the driver step on, request-side fields such as TimingExpectation and
                     // CommandRetryCount are no longer copied, and the response payload goes in
                     // ApduResponse.
+                    CcbDriverMessage driverMessage = (CcbDriverMessage)ccbMessage;
                     CcbSLResponseMessage newMessage = new CcbSLResponseMessage();
-                    newMessage.CcbSLFunResult = ((CcbDriverMessage)ccbMessage).CcbSLFunResult;
-                    newMessage.SourceAddress = ((CcbDriverMessage)ccbMessage).SourceAddress;
-                    newMessage.ApduResponse.AddRange(((CcbDriverMessage)ccbMessage).ApduResponse);
-                    newMessage.IExtCommunicationSource = ((CcbDriverMessage)ccbMessage).IExtCommunicationSource;
-                    newMessage.LinkCommandType = ((CcbDriverMessage)ccbMessage).LinkCommandType;
-                    newMessage.WebRequestID = ((CcbDriverMessage)ccbMessage).WebRequestID;
-                    newMessage.LinkCommandPriority = ((CcbDriverMessage)ccbMessage).LinkCommandPriority;
+                    newMessage.CcbSLFunResult = driverMessage.CcbSLFunResult;
+                    newMessage.SourceAddress = driverMessage.SourceAddress;
+                    newMessage.ApduResponse.AddRange(driverMessage.ApduResponse);
+                    newMessage.IExtCommunicationSource = driverMessage.IExtCommunicationSource;
+                    newMessage.LinkCommandType = driverMessage.LinkCommandType;
+                    newMessage.WebRequestID = driverMessage.WebRequestID;
+                    newMessage.LinkCommandPriority = driverMessage.LinkCommandPriority;
                     returnMessage = newMessage;
                 }
                 else if (inputType == typeof(CcbSLResponseMessage))
                 {
+                    CcbSLResponseMessage slResponse = (CcbSLResponseMessage)ccbMessage;
                     CcbDCResponseMessage newMessage = new CcbDCResponseMessage();
-                    newMessage.CcbSLFunResult = ((CcbSLResponseMessage)ccbMessage).CcbSLFunResult;
-                    newMessage.ApduResponse.AddRange(((CcbSLResponseMessage)ccbMessage).ApduResponse);
-                    newMessage.IExtCommunicationSource = ((CcbSLResponseMessage)ccbMessage).IExtCommunicationSource;
-                    newMessage.LinkCommandType = ((CcbSLResponseMessage)ccbMessage).LinkCommandType;
-                    newMessage.WebRequestID = ((CcbSLResponseMessage)ccbMessage).WebRequestID;
-                    newMessage.LinkCommandPriority = ((CcbSLResponseMessage)ccbMessage).LinkCommandPriority;
+                    newMessage.CcbSLFunResult = slResponse.CcbSLFunResult;
+                    newMessage.ApduResponse.AddRange(slResponse.ApduResponse);
+                    newMessage.IExtCommunicationSource = slResponse.IExtCommunicationSource;
+                    newMessage.LinkCommandType = slResponse.LinkCommandType;
+                    newMessage.WebRequestID = slResponse.WebRequestID;
+                    newMessage.LinkCommandPriority = slResponse.LinkCommandPriority;
                     returnMessage = newMessage;
                 }
                 else if (inputType == typeof(CcbDCResponseMessage))
