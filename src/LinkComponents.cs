@@ -44,7 +44,7 @@ namespace Link.Cob.NonSafe.Utility
         #region Private SW
         #region Declaration Block
 
-        private const Int32 SW_HIDE = 1;
+        private const Int32 SW_SHOWNORMAL = 1;
         private static ICcbSelectionLayer ccbSelectionLayer;
         private static ICcbDataClient ccbDataClient;
         private static ISystemImageManager systemImageManager;
@@ -479,7 +479,7 @@ namespace Link.Cob.NonSafe.Utility
         /// This method is used to Hide and Unhide the TaskBar
         /// </summary>
         [DllImport("coredll.dll")]
-        extern private static void ShowWindow(IntPtr taskBarHWnd, Int32 HIDE);
+        extern private static void ShowWindow(IntPtr taskBarHWnd, Int32 nCmdShow);
         #endregion
 
         #region Public Methods
@@ -717,7 +717,7 @@ namespace Link.Cob.NonSafe.Utility
                 {
                     // Thread monitoring is turned off before threads stop, so that the stops are
                     // not reported as failures.
-                    Link.Cob.NonSafe.Utility.ThreadUtility.IsSkipThreadMonitoring = true;
+                    ThreadUtility.IsSkipThreadMonitoring = true;
                 }
 
                 if (SystemImageManager != null)
@@ -796,7 +796,6 @@ namespace Link.Cob.NonSafe.Utility
         {
             // The alarm timestamp is the time of initialisation, stored as ticks, not the time the
             // card becomes full.
-            SdCardFullEvent = new CurrentAlarmData();
             SdCardFullEvent = new CurrentAlarmData();
             SdCardFullEvent.Alarmid = 5104;
             SdCardFullEvent.DateTime = DateTime.Now.Ticks;
@@ -1047,7 +1046,7 @@ namespace Link.Cob.NonSafe.Utility
                 if (hWndTaskBar != System.IntPtr.Zero)
                 {
                     EnableWindow(hWndTaskBar, true);
-                    ShowWindow(hWndTaskBar, SW_HIDE);
+                    ShowWindow(hWndTaskBar, SW_SHOWNORMAL);
                 }
             }
             catch (Exception ex)
