@@ -27,7 +27,7 @@ namespace Link.Cob.NonSafe.Utility
         {
             get
             {
-                object value = new object();
+                object value;
                 try
                 {
                     if (_dataHashTable.ContainsKey(name))
@@ -79,7 +79,6 @@ namespace Link.Cob.NonSafe.Utility
                     {
                         ParamsData dataLink = _dataHashTable.ElementAt(i).Value;
                         dataLink.Data = null;
-                        dataLink = null;
                     }
                     _dataHashTable.Clear();
                     _dataHashTable = null;

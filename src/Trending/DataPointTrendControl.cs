@@ -50,7 +50,6 @@ namespace Link.Cob.NonSafe.Utility.Trending
                                                   TrendLogStatus dataPointType, TrendLogStatusDetail dataPointDetail)
         {
             List<byte> lstTrendData = new List<byte>();
-            byte trendLogStatus = 0;
             try
             {
                 lstTrendData.Add(Convert.ToByte(SRAMDataType.Trend));
@@ -59,10 +58,8 @@ namespace Link.Cob.NonSafe.Utility.Trending
                 // returned with only the bytes added so far, 9 in this case.
                 lstTrendData.Add(Convert.ToByte(channelId));
                 lstTrendData.AddRange(BitConverter.GetBytes(value));
-                trendLogStatus = (byte)dataPointType;
-                lstTrendData.Add(trendLogStatus);
-                trendLogStatus = (byte)dataPointDetail;
-                lstTrendData.Add(trendLogStatus);
+                lstTrendData.Add((byte)dataPointType);
+                lstTrendData.Add((byte)dataPointDetail);
             }
             catch (Exception ex)
             {
