@@ -132,10 +132,10 @@ namespace Link.Cob.NonSafe.Utility
             resultString = resStr;
         }
 
-        public PopupEventArgs(string resStr, bool closeButtonClicked1)
+        public PopupEventArgs(string resStr, bool isCloseButtonClicked)
         {
             resultString = resStr;
-            closeButtonClicked = closeButtonClicked1;
+            closeButtonClicked = isCloseButtonClicked;
         }
 
         public PopupEventArgs(IDataProvider iMsgBoxResult)
@@ -143,7 +143,7 @@ namespace Link.Cob.NonSafe.Utility
             msgBoxResultData = iMsgBoxResult;
             // Assumes the provider holds a "MsgBoxResult" entry whose value can be cast to
             // MessageBoxResult; otherwise the cast throws here, in the constructor.
-            msgboxResult = (MessageBoxResult)iMsgBoxResult["MsgBoxResult"];
+            msgboxResult = (MessageBoxResult)iMsgBoxResult[MesageBoxUtility.MSG_BOX_RESULT];
         }
 
         public PopupEventArgs(int iHour, int iMinute, int iSeconds)
