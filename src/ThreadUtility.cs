@@ -95,8 +95,8 @@ namespace Link.Cob.NonSafe.Utility
                 Thread tempThread;
                 if (thread is Thread)
                 {
-                    tempThread = (thread as Thread);
-                    threadName = (thread as Thread).Name;
+                    tempThread = (Thread)thread;
+                    threadName = tempThread.Name;
                     if (streamWriter != null)
                         streamWriter.WriteLine(string.Format("Thread name :: {0}  , Thread ID :: {1}",tempThread.Name, tempThread.ManagedThreadId.ToString("X")));
                 }
