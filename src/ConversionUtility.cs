@@ -782,8 +782,8 @@ namespace Link.Cob.NonSafe.Utility
                 case (int)INLocal_Param.LocalPSUParam_SupervisionType:
                     // The byte is compared with the integer values of LocalPSUSupervisionType. An
                     // unmatched value leaves the text empty.
-                    byte SupervisionType = System.Convert.ToByte(value);
-                    switch (SupervisionType)
+                    byte supervisionType = System.Convert.ToByte(value);
+                    switch (supervisionType)
                     {
                         case (int)LocalPSUSupervisionType.UnSupervised:
                             objValue = StringResourseUtility.GetStringResource("NORMAL_PSU");
@@ -820,28 +820,24 @@ namespace Link.Cob.NonSafe.Utility
             // BitArray takes the bytes in order and numbers the bits of each byte from the least
             // significant upward. With the bytes from BitConverter on a little-endian machine, bit
             // n of word k of the original uint[] lands at index 32*k+n.
-            System.Collections.BitArray ba = new System.Collections.BitArray(lstParamValue.ToArray());
-            int num = 0;
-            int numANO = 0;
+            System.Collections.BitArray channelBits = new System.Collections.BitArray(lstParamValue.ToArray());
+            int channelNumber = 0;
 
             // The loop covers every bit of every byte supplied, so the number of labels depends
             // only on the set bits, never on a fixed channel count.
-            for (int bitIndex = 0; bitIndex < ba.Length; bitIndex++)
+            for (int bitIndex = 0; bitIndex < channelBits.Length; bitIndex++)
             {
-                if (ba[bitIndex])
+                if (channelBits[bitIndex])
                 {
-                    // num counts the set bits, but only the list is returned.
-                    num++;
-
                     // The first 64 bits, the first two uint words, are listed as inputs. Every
                     // later bit is listed as an output, and output numbering starts again at 1.
                     if (bitIndex < 64)
                     {
-                        numANO = bitIndex + 1;
+                        channelNumber = bitIndex + 1;
                         // In the custom format "#i00", '#' and '0' are digit placeholders and 'i'
                         // is a literal. Index 0 gives "i01" and index 63 gives "i64", with the
                         // zero padding keeping two digits.
-                        strChannelList.Add(numANO.ToString("#i00"));
+                        strChannelList.Add(channelNumber.ToString("#i00"));
 
                     }
                     else
@@ -849,8 +845,8 @@ namespace Link.Cob.NonSafe.Utility
                         // Example: bit index 64 gives output 1, shown as "o001"; index 65 gives
                         // "o002". With the "#o000" format the number is always padded to at least
                         // three digits.
-                        numANO = (bitIndex + 1) - 64;
-                        strChannelList.Add(numANO.ToString("#o000"));
+                        channelNumber = (bitIndex + 1) - 64;
+                        strChannelList.Add(channelNumber.ToString("#o000"));
                     }
                 }
 
@@ -958,8 +954,8 @@ namespace Link.Cob.NonSafe.Utility
                 case (int)INLocal_Param.LocalPSUParam_OperatingState:
 
                     // A direct cast, not Convert.ToBoolean, so an integer 0 or 1 throws here.
-                    bool ONOperatingState = (bool)value;
-                    if (ONOperatingState)
+                    bool normallyOpen = (bool)value;
+                    if (normallyOpen)
                     {
                         objValue = BooleanResponseCodes.NormallyOpen;
                     }
@@ -970,8 +966,8 @@ namespace Link.Cob.NonSafe.Utility
                     break;
                 case (int)INLocal_Param.LocalPSUParam_LatchingEnable:
 
-                    bool IsLatchingEnable = (bool)value;
-                    if (IsLatchingEnable)
+                    bool isLatching = (bool)value;
+                    if (isLatching)
                     {
                         objValue = BooleanResponseCodes.Latching;
                     }
@@ -1046,12 +1042,12 @@ namespace Link.Cob.NonSafe.Utility
                 case (int)AIParam.AIParam_ExternalInhibitEnable:
                 case (int)AIParam.AIParam_ExternalResetEnable:
                 case (int)AIParam.AIParam_TimerEnable:
-                    bool Enabled = System.Convert.ToBoolean(value);
-                    if (!Enabled)
+                    bool enabled = System.Convert.ToBoolean(value);
+                    if (!enabled)
                     {
                         objValue = BooleanResponseCodes.Disabled;
                     }
-                    else if (Enabled)
+                    else if (enabled)
                     {
                         objValue = BooleanResponseCodes.Enabled;
                     }
@@ -1061,12 +1057,12 @@ namespace Link.Cob.NonSafe.Utility
                 case (int)AIParam.AIParam_MajorWindowDirection:
                 case (int)AIParam.AIParam_MinorWindowDirection:
                     // Only 0 and 1 are mapped. Any other byte keeps the initial string.Empty.
-                    byte Rising = System.Convert.ToByte(value);
-                    if (Rising == 0)
+                    byte direction = System.Convert.ToByte(value);
+                    if (direction == 0)
                     {
                         objValue = BooleanResponseCodes.Falling;
                     }
-                    else if (Rising == 1)
+                    else if (direction == 1)
                     {
                         objValue = BooleanResponseCodes.Rising;
                     }
@@ -1148,12 +1144,12 @@ namespace Link.Cob.NonSafe.Utility
                 case (int)MA402Param.MA402_AIParam_HighDeviationEnable:
                 case (int)MA402Param.MA402_AIParam_LowDeviationEnable:
 
-                    bool Enabled = System.Convert.ToBoolean(value);
-                    if (!Enabled)
+                    bool enabled = System.Convert.ToBoolean(value);
+                    if (!enabled)
                     {
                         objValue = BooleanResponseCodes.Disabled;
                     }
-                    else if (Enabled)
+                    else if (enabled)
                     {
                         objValue = BooleanResponseCodes.Enabled;
                     }
@@ -1182,13 +1178,13 @@ namespace Link.Cob.NonSafe.Utility
 
                     // Auto-reset is a number: 1 maps to Warning and 0 maps to Trip. Any other
                     // value gives NA.
-                    byte type = System.Convert.ToByte(value);
+                    byte autoResetType = System.Convert.ToByte(value);
                     objValue = BooleanResponseCodes.NA;
-                    if (type == 1)
+                    if (autoResetType == 1)
                     {
                         objValue = BooleanResponseCodes.Warning;
                     }
-                    else if (type == 0)
+                    else if (autoResetType == 0)
                     {
                         objValue = BooleanResponseCodes.Trip;
                     }
@@ -1243,23 +1239,23 @@ namespace Link.Cob.NonSafe.Utility
             switch (iParameterID)
             {
                 case (int)DIParam.DIParam_Latching_Enable:
-                    bool Enable = System.Convert.ToBoolean(value);
-                    if (!Enable)
+                    bool isLatching = System.Convert.ToBoolean(value);
+                    if (!isLatching)
                     {
                         objValue = BooleanResponseCodes.NonLatching;
                     }
-                    else if (Enable)
+                    else if (isLatching)
                     {
                         objValue = BooleanResponseCodes.Latching;
                     }
                     break;
                 case (int)DIParam.DIParam_Operating_State:
-                    bool type = System.Convert.ToBoolean(value);
-                    if (type)
+                    bool normallyOpen = System.Convert.ToBoolean(value);
+                    if (normallyOpen)
                     {
                         objValue = BooleanResponseCodes.NormallyOpen;
                     }
-                    else if (!type)
+                    else if (!normallyOpen)
                     {
                         objValue = BooleanResponseCodes.NormallyClosed;
                     }
@@ -1293,12 +1289,12 @@ namespace Link.Cob.NonSafe.Utility
                 case (int)DIParam.DIM_DelayTimer_Enable:
                 case (int)DIParam.DIM_HoldTimer_Enable:
                 case (int)DIParam.DIM_ThresholdTimer_Enable:
-                    bool enable = System.Convert.ToBoolean(value);
-                    if (!enable)
+                    bool enabled = System.Convert.ToBoolean(value);
+                    if (!enabled)
                     {
                         objValue = BooleanResponseCodes.Disabled;
                     }
-                    else if (enable)
+                    else if (enabled)
                     {
                         objValue = BooleanResponseCodes.Enabled;
                     }
@@ -1329,8 +1325,8 @@ namespace Link.Cob.NonSafe.Utility
             switch (iParameterID)
             {
                 case (int)ROParam.ROM_Latching_Enable:
-                    bool Enable = (bool)value;
-                    if (Enable)
+                    bool isLatching = (bool)value;
+                    if (isLatching)
                     {
                         objValue = BooleanResponseCodes.Latching;
                     }
@@ -1340,8 +1336,8 @@ namespace Link.Cob.NonSafe.Utility
                     }
                     break;
                 case (int)ROParam.ROM_DelayTimer_Enabled:
-                    bool ActiveEvent = (bool)value;
-                    if (!ActiveEvent)
+                    bool delayTimerEnabled = (bool)value;
+                    if (!delayTimerEnabled)
                     {
                         objValue = BooleanResponseCodes.Disabled;
                     }
@@ -1351,8 +1347,8 @@ namespace Link.Cob.NonSafe.Utility
                     }
                     break;
                 case (int)ROParam.ROM_Timer_Enabled:
-                    bool ONOperatingState = (bool)value;
-                    if (ONOperatingState)
+                    bool timerEnabled = (bool)value;
+                    if (timerEnabled)
                     {
                         objValue = BooleanResponseCodes.Enabled;
                     }
@@ -1362,8 +1358,8 @@ namespace Link.Cob.NonSafe.Utility
                     }
                     break;
                 case (int)ROParam.ROM_Operating_Action:
-                    bool steady = (bool)value;
-                    if (steady)
+                    bool pulse = (bool)value;
+                    if (pulse)
                     {
                         objValue = BooleanResponseCodes.Pulse;
                     }
@@ -1373,8 +1369,8 @@ namespace Link.Cob.NonSafe.Utility
                     }
                     break;
                 case (int)ROParam.ROM_HoldTimer_Enabled:
-                    bool HoldTimerActiveState = (bool)value;
-                    if (!HoldTimerActiveState)
+                    bool holdTimerEnabled = (bool)value;
+                    if (!holdTimerEnabled)
                     {
                         objValue = BooleanResponseCodes.Disabled;
                     }
@@ -1384,8 +1380,8 @@ namespace Link.Cob.NonSafe.Utility
                     }
                     break;
                 case (int)ROParam.ROM_CNE_Type:
-                    bool CNEType = (bool)value;
-                    if (CNEType)
+                    bool cneType = (bool)value;
+                    if (cneType)
                     {
                         objValue = BooleanResponseCodes.Normal;
                     }
@@ -1395,8 +1391,8 @@ namespace Link.Cob.NonSafe.Utility
                     }
                     break;
                 case (int)ROParam.ROM_Fail_Enable:
-                    bool FailEnable = (bool)value;
-                    if (!FailEnable)
+                    bool failEnable = (bool)value;
+                    if (!failEnable)
                     {
                         objValue = BooleanResponseCodes.Energized;
                     }
@@ -2024,8 +2020,8 @@ namespace Link.Cob.NonSafe.Utility
                     break;
 
                 case (int)INLocal_Param.LocalPSUParam_SupervisionType:
-                    byte SupervisionType = System.Convert.ToByte(value);
-                    switch (SupervisionType)
+                    byte supervisionType = System.Convert.ToByte(value);
+                    switch (supervisionType)
                     {
                         case (int)LocalPSUSupervisionType.UnSupervised:
                             objValue = StringResourseUtility.GetStringResource("NORMAL_PSU");
