@@ -243,7 +243,7 @@ namespace Link.Cob.NonSafe.Utility
         public static string convertReceviedParameterToString(ChannelTypes type, ParameterIdValue data, ParameterList parameterList)
         {
             int iParameterId = data.ParameterId;
-            object Value = data.Value;
+            object value = data.Value;
             string strValue = string.Empty;
             try
             {
@@ -251,10 +251,10 @@ namespace Link.Cob.NonSafe.Utility
                 {
                     case ChannelTypes.AIMmA:
                     case ChannelTypes.AIMmV:
-                        strValue = convertAIReceviedParameterValueToString(type, iParameterId, Value);
+                        strValue = convertAIReceviedParameterValueToString(type, iParameterId, value);
                         break;
                     case ChannelTypes.DIM:
-                        strValue = convertDIMReceviedParameterValueToString(iParameterId, Value);
+                        strValue = convertDIMReceviedParameterValueToString(iParameterId, value);
                         break;
                     case ChannelTypes.COB:
                         // The output-module converter receives the whole parameter and the list,
@@ -262,11 +262,11 @@ namespace Link.Cob.NonSafe.Utility
                         strValue = convertROMReceviedParameterValueToString(data, parameterList);
                         break;
                     case ChannelTypes.LPSU:
-                        strValue = convertLocalPSUReceviedParameterValueToString(iParameterId, Value);
+                        strValue = convertLocalPSUReceviedParameterValueToString(iParameterId, value);
                         break;
                     default:
                         // A null value throws here, and the catch turns that into an empty string.
-                        strValue = Value.ToString();
+                        strValue = value.ToString();
                         break;
                 }
             }
@@ -1739,12 +1739,12 @@ namespace Link.Cob.NonSafe.Utility
                     break;
 
                 case (int)DIParam.DIParam_Supervision_Type:
-                    BooleanResponseCodes SupervisionType = (BooleanResponseCodes)value;
-                    if (SupervisionType == BooleanResponseCodes.OPSCUnSupervised)
+                    BooleanResponseCodes supervisionType = (BooleanResponseCodes)value;
+                    if (supervisionType == BooleanResponseCodes.OPSCUnSupervised)
                     {
                         objValue = 0;
                     }
-                    else if (SupervisionType == BooleanResponseCodes.OPSCSupervised)
+                    else if (supervisionType == BooleanResponseCodes.OPSCSupervised)
                     {
                         objValue = 1;
                     }
@@ -1775,16 +1775,16 @@ namespace Link.Cob.NonSafe.Utility
                     }
                     break;
                 case (int)DIParam.DIM_Fault_Latching_Enable:
-                    PsuEventType PsuFaultType = (PsuEventType)value;
-                    if (PsuFaultType == PsuEventType.Alarm)
+                    PsuEventType faultType = (PsuEventType)value;
+                    if (faultType == PsuEventType.Alarm)
                     {
                         objValue = 0;
                     }
-                    else if (PsuFaultType == PsuEventType.Fault)
+                    else if (faultType == PsuEventType.Fault)
                     {
                         objValue = 1;
                     }
-                    else if (PsuFaultType == PsuEventType.Warning)
+                    else if (faultType == PsuEventType.Warning)
                     {
                         objValue = 2;
                     }
@@ -1855,9 +1855,9 @@ namespace Link.Cob.NonSafe.Utility
             {
                 case (int)ROParam.ROM_Operating_Action:
                 case (int)ROParam.ROM_CNE_Type:
-                    BooleanResponseCodes Enable = (BooleanResponseCodes)value;
+                    BooleanResponseCodes responseCode = (BooleanResponseCodes)value;
                     // Pulse and Normal are the codes that convertROMParameterValue makes of true.
-                    if (Enable == BooleanResponseCodes.Pulse || Enable == BooleanResponseCodes.Normal)
+                    if (responseCode == BooleanResponseCodes.Pulse || responseCode == BooleanResponseCodes.Normal)
                     {
                         objValue = true;
                     }
@@ -1931,7 +1931,7 @@ namespace Link.Cob.NonSafe.Utility
         public static string convertParameterValueToString(ChannelTypes type, ParameterIdValue data, ParameterList parameterList)
         {
             int iParameterId = data.ParameterId;
-            object Value = data.Value;
+            object value = data.Value;
             string strValue = string.Empty;
             try
             {
@@ -1939,19 +1939,19 @@ namespace Link.Cob.NonSafe.Utility
                 {
                     case ChannelTypes.AIMmA:
                     case ChannelTypes.AIMmV:
-                        strValue = convertAIParameterValueToString(type, iParameterId, Value);
+                        strValue = convertAIParameterValueToString(type, iParameterId, value);
                         break;
                     case ChannelTypes.DIM:
-                        strValue = convertDIMParameterValueToString(iParameterId, Value);
+                        strValue = convertDIMParameterValueToString(iParameterId, value);
                         break;
                     case ChannelTypes.COB:
                         strValue = convertROMParameterValueToString(data, parameterList);
                         break;
                     case ChannelTypes.LPSU:
-                        strValue = convertLocalPSUParameterValueToString(iParameterId, Value);
+                        strValue = convertLocalPSUParameterValueToString(iParameterId, value);
                         break;
                     default:
-                        strValue = Value.ToString();
+                        strValue = value.ToString();
                         break;
                 }
             }
