@@ -85,7 +85,7 @@ namespace Link.Cob.NonSafe.Utility
                         break;
                     }
                 case (uint)PowerSupplyLocalDataOffsets.POWER_SUPPLY_18V_CURRENT:
-                case (uint)(PowerSupplyLocalDataOffsets.POWER_SUPPLY_18V_VOLTAGE):
+                case (uint)PowerSupplyLocalDataOffsets.POWER_SUPPLY_18V_VOLTAGE:
                     {
                         // Both sides are converted to Int32 so that, for example, a sent short 18
                         // and a received int 18 compare equal.

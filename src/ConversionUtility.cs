@@ -2487,7 +2487,7 @@ namespace Link.Cob.NonSafe.Utility
                     {
                         // A false raw CNE value sets isNormalCnE, which makes a lone channel show
                         // its own label.
-                        isNormalCnE = (bool)paraValue.Value ? false : true;
+                        isNormalCnE = !(bool)paraValue.Value;
                     }
                     objValue = GetButtonText(channelList, isNormalCnE, ChannelTypes.COB);
                     break;
