@@ -17,9 +17,9 @@ namespace Link.Cob.NonSafe.Utility
     }
 
     /// <summary>
-    /// Main MEMROYSTATUS structure.
+    /// Main MEMORYSTATUS structure.
     /// </summary>
-    public struct MEMROYSTATUS
+    public struct MEMORYSTATUS
     {
         /// <summary>
         /// All eight fields are 32-bit unsigned values in declaration order; reordering or resizing

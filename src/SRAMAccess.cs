@@ -87,7 +87,7 @@ namespace Link.Cob.NonSafe.Utility
         public static extern bool SRAMFreePointer(IntPtr deviceName, IntPtr baseAddress);
 
         [DllImport("Coredll.dll")]
-        public static extern void GlobalMemoryStatus(ref MEMROYSTATUS status);
+        public static extern void GlobalMemoryStatus(ref MEMORYSTATUS status);
        
         /// <summary>
         /// Private: the only way to get an instance is the Instance singleton.
@@ -263,7 +263,7 @@ namespace Link.Cob.NonSafe.Utility
 
                 // Memory figures are logged to help tell an SRAM fault apart from low system
                 // memory.
-                MEMROYSTATUS memStatus = new MEMROYSTATUS();
+                MEMORYSTATUS memStatus = new MEMORYSTATUS();
                 GlobalMemoryStatus(ref memStatus);
 
                 LinkTraceLog.WriteLine("dwLength:" + memStatus.dwLength);

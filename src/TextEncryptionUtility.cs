@@ -7,7 +7,7 @@ using System.IO;
 namespace Link.Cob.NonSafe.Utility
 {
     /// <summary>
-    /// Its used to derived from the Rijendahl algorithim
+    /// Its used to derived from the Rijndael algorithm
     /// </summary>
     public class TextEncryptionUtility
     {

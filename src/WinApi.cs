@@ -170,7 +170,7 @@ namespace Link.Cob.NonSafe.Utility
                 uint dwBufLen);
 
             /// <summary>
-            /// CryptDecrpyt() - WinCE wrapper.
+            /// CryptDecrypt() - WinCE wrapper.
             /// 
             /// http://msdn.microsoft.com/en-us/library/ms891251.aspx
             /// 
