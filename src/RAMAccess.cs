@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using Link.Cob.LinkInterfaces;
 
 namespace Link.Cob.NonSafe.Utility
 {
@@ -28,8 +29,8 @@ namespace Link.Cob.NonSafe.Utility
         byte[] RAMByteArray;
         long currentIndex;
         long StartAddress;
-        public List<Link.Cob.LinkInterfaces.EventData> lstEventData;
-        public List<Link.Cob.LinkInterfaces.ChannelTrendValues> lstTrendData;
+        public List<EventData> lstEventData;
+        public List<ChannelTrendValues> lstTrendData;
         bool SRAMFull;
         /// <summary>
         /// The header is written while currentIndex is still 0, so it holds zero. Only after that
@@ -42,8 +43,8 @@ namespace Link.Cob.NonSafe.Utility
             StartAddress = 0;
             RAMByteArray.CopyToRAM(BitConverter.GetBytes(currentIndex), 0, 0, 8);//first time write 8 byte that represents current length
             currentIndex = START_DATA_INDEX;
-            lstEventData = new List<Link.Cob.LinkInterfaces.EventData>();
-            lstTrendData = new List<Link.Cob.LinkInterfaces.ChannelTrendValues>();
+            lstEventData = new List<EventData>();
+            lstTrendData = new List<ChannelTrendValues>();
         }
         /// <summary>
         /// The first null check skips the lock once the instance exists. The second check inside
@@ -73,7 +74,7 @@ namespace Link.Cob.NonSafe.Utility
         /// buffer counts as empty. A failure escaping the decode loop is logged, sets
         /// LinkComponents.IsSRAMFail and returns SRAMHealthFailure.
         /// </summary>
-        public Link.Cob.LinkInterfaces.IoDSErrors ReadRAMData()
+        public IoDSErrors ReadRAMData()
         {
           
             long CurrentAddress;
@@ -81,7 +82,7 @@ namespace Link.Cob.NonSafe.Utility
             // Every string length in a record is one byte, so at most 255 bytes are ever copied
             // into this buffer.
             byte[] arrdata = new byte[255];
-            Link.Cob.LinkInterfaces.IoDSErrors result = Link.Cob.LinkInterfaces.IoDSErrors.DataNoticeSetFailure;
+            IoDSErrors result = IoDSErrors.DataNoticeSetFailure;
 
             try
             {
@@ -111,7 +112,7 @@ namespace Link.Cob.NonSafe.Utility
                             // Trend record layout: tag(1), ticks(8), channel id(1), float
                             // value(4), status(1), status detail(1), which is 16 bytes in total.
                             case (int)SRAMDataType.Trend:
-                                Link.Cob.LinkInterfaces.ChannelTrendValues oTempTrend = new Link.Cob.LinkInterfaces.ChannelTrendValues();
+                                ChannelTrendValues oTempTrend = new ChannelTrendValues();
 
                                 #region Trend
 
@@ -138,11 +139,11 @@ namespace Link.Cob.NonSafe.Utility
                                 RAMByteArray.CopyFromRAM(CurrentAddress, arrchID, 0, 1);
                                 ++CurrentAddress;
                                 --tempLen;
-                                oTempTrend.TrendLogStatus = (LinkInterfaces.TrendLogStatus)arrchID[0];
+                                oTempTrend.TrendLogStatus = (TrendLogStatus)arrchID[0];
                                 RAMByteArray.CopyFromRAM(CurrentAddress, arrchID, 0, 1);
                                 ++CurrentAddress;
                                 --tempLen;
-                                oTempTrend.TrendLogStatusDetail = (LinkInterfaces.TrendLogStatusDetail)arrchID[0];
+                                oTempTrend.TrendLogStatusDetail = (TrendLogStatusDetail)arrchID[0];
 
                                 lstTrendData.Add(oTempTrend);
 
@@ -154,7 +155,7 @@ namespace Link.Cob.NonSafe.Utility
                             // that depend on the object type. The order of the reads below must
                             // match the writer byte for byte.
                             case (int)SRAMDataType.Event:
-                                Link.Cob.LinkInterfaces.EventData oTempEvent = new Link.Cob.LinkInterfaces.EventData();
+                                EventData oTempEvent = new EventData();
                                 // An exception while decoding one event is logged, sets IsSRAMFail
                                 // and drops that event. The loop then goes on from whatever
                                 // address the reads had reached.
@@ -173,14 +174,14 @@ namespace Link.Cob.NonSafe.Utility
                                     --tempLen;
                                     oTempEvent.ObjectType = arrobType[0];
 
-                                    switch ((LinkInterfaces.ObjectTypes)oTempEvent.ObjectType)
+                                    switch ((ObjectTypes)oTempEvent.ObjectType)
                                     {
                                         // Layout: object id(1), channel type(1), category(1),
                                         // description id(2), location length(1) plus UTF-16 bytes.
                                         // A custom name and a setpoint float may follow.
-                                        case LinkInterfaces.ObjectTypes.Channel:
-                                        case LinkInterfaces.ObjectTypes.Workstation:
-                                        case LinkInterfaces.ObjectTypes.Datalogger:
+                                        case ObjectTypes.Channel:
+                                        case ObjectTypes.Workstation:
+                                        case ObjectTypes.Datalogger:
                                             RAMByteArray.CopyFromRAM(CurrentAddress, arrobType, 0, 1);
                                             ++CurrentAddress;
                                             --tempLen;
@@ -189,21 +190,21 @@ namespace Link.Cob.NonSafe.Utility
                                             RAMByteArray.CopyFromRAM(CurrentAddress, arrobType, 0, 1);
                                             ++CurrentAddress;
                                             --tempLen;
-                                            oTempEvent.ChannelType = (LinkInterfaces.ChannelTypes)arrobType[0];
+                                            oTempEvent.ChannelType = (ChannelTypes)arrobType[0];
 
                                             RAMByteArray.CopyFromRAM(CurrentAddress, arrobType, 0, 1);
                                             ++CurrentAddress;
                                             --tempLen;
-                                            oTempEvent.EventCatagory = (LinkInterfaces.Eventcatagory)arrobType[0];
+                                            oTempEvent.EventCatagory = (Eventcatagory)arrobType[0];
 
                                             // The description id is stored as Int16 and
                                             // reinterpreted as ushort, so a stored -1 comes back
                                             // as 65535.
-                                            Int16[] arrInt16 = new Int16[1];
-                                            RAMByteArray.CopyFromRAM(CurrentAddress, arrInt16, 0, 1);
+                                            Int16[] arrChannelDescriptionId = new Int16[1];
+                                            RAMByteArray.CopyFromRAM(CurrentAddress, arrChannelDescriptionId, 0, 1);
                                             CurrentAddress = CurrentAddress + 2;
                                             tempLen = tempLen - 2;
-                                            oTempEvent.EventDesriptionID = (ushort)arrInt16[0];
+                                            oTempEvent.EventDesriptionID = (ushort)arrChannelDescriptionId[0];
 
 
                                             RAMByteArray.CopyFromRAM(CurrentAddress, arrtemp, 0, 1);
@@ -230,8 +231,8 @@ namespace Link.Cob.NonSafe.Utility
                                             // Only these two categories carry a custom name. It
                                             // sits after the location tag and before any setpoint
                                             // value.
-                                            if (oTempEvent.EventCatagory == Link.Cob.LinkInterfaces.Eventcatagory.CustomSetPointEvent ||
-                                                    oTempEvent.EventCatagory == Link.Cob.LinkInterfaces.Eventcatagory.CustomEvent)
+                                            if (oTempEvent.EventCatagory == Eventcatagory.CustomSetPointEvent ||
+                                                    oTempEvent.EventCatagory == Eventcatagory.CustomEvent)
                                             {
                                                 RAMByteArray.CopyFromRAM(CurrentAddress, arrtemp, 0, 1);
                                                 ++CurrentAddress;
@@ -255,7 +256,7 @@ namespace Link.Cob.NonSafe.Utility
 
                                             // Only SetPointChanged carries a trailing 4-byte
                                             // float. BitConverter reads it in machine byte order.
-                                            if (oTempEvent.EventDesriptionID == (ushort)LinkInterfaces.EventType.SetPointChanged)
+                                            if (oTempEvent.EventDesriptionID == (ushort)EventType.SetPointChanged)
                                             {
                                                 byte[] dataFloat = new byte[4];
                                                 RAMByteArray.CopyFromRAM(CurrentAddress, dataFloat, 0, 4);
@@ -269,35 +270,35 @@ namespace Link.Cob.NonSafe.Utility
                                         // description id(2). Extra bytes follow only for the
                                         // SystemState and UserActivity ids listed below; other ids
                                         // end the record here.
-                                        case LinkInterfaces.ObjectTypes.Unit:
+                                        case ObjectTypes.Unit:
                                             RAMByteArray.CopyFromRAM(CurrentAddress, arrobType, 0, 1);
                                             ++CurrentAddress;
                                             --tempLen;
-                                            oTempEvent.EventCatagory = (LinkInterfaces.Eventcatagory)arrobType[0];
+                                            oTempEvent.EventCatagory = (Eventcatagory)arrobType[0];
 
-                                            Int16[] arrInt161 = new Int16[1];
-                                            RAMByteArray.CopyFromRAM(CurrentAddress, arrInt161, 0, 1);
+                                            Int16[] arrUnitDescriptionId = new Int16[1];
+                                            RAMByteArray.CopyFromRAM(CurrentAddress, arrUnitDescriptionId, 0, 1);
                                             CurrentAddress = CurrentAddress + 2;
                                             tempLen = tempLen - 2;
-                                            oTempEvent.EventDesriptionID = (ushort)arrInt161[0];
+                                            oTempEvent.EventDesriptionID = (ushort)arrUnitDescriptionId[0];
 
                                             #region MyRegion
 
 
-                                            if (oTempEvent.EventCatagory == Link.Cob.LinkInterfaces.Eventcatagory.SystemState)
+                                            if (oTempEvent.EventCatagory == Eventcatagory.SystemState)
                                             {
                                                 switch (oTempEvent.EventDesriptionID)
                                                 {
-                                                    case (ushort)LinkInterfaces.EventType.ErrorIsDetected:
-                                                    case (ushort)LinkInterfaces.EventType.BackupEvent:
-                                                    case (ushort)LinkInterfaces.EventType.AlarmServerFailureDetected:
-                                                    case (ushort)LinkInterfaces.EventType.AlarmServerFailureRecovered:
-                                                    case (ushort)LinkInterfaces.EventType.DatabaseRestoreComplete:
-                                                    case (ushort)LinkInterfaces.EventType.DatabaseRestoreStarted:
-                                                    case (ushort)LinkInterfaces.EventType.EventServerFailureDetected:
-                                                    case (ushort)LinkInterfaces.EventType.EventServerFailureRecovered:
-                                                    case (ushort)LinkInterfaces.EventType.IODaServerFailureDetected:
-                                                    case (ushort)LinkInterfaces.EventType.IODaServerFailureRecovered:
+                                                    case (ushort)EventType.ErrorIsDetected:
+                                                    case (ushort)EventType.BackupEvent:
+                                                    case (ushort)EventType.AlarmServerFailureDetected:
+                                                    case (ushort)EventType.AlarmServerFailureRecovered:
+                                                    case (ushort)EventType.DatabaseRestoreComplete:
+                                                    case (ushort)EventType.DatabaseRestoreStarted:
+                                                    case (ushort)EventType.EventServerFailureDetected:
+                                                    case (ushort)EventType.EventServerFailureRecovered:
+                                                    case (ushort)EventType.IODaServerFailureDetected:
+                                                    case (ushort)EventType.IODaServerFailureRecovered:
                                                         // Layout for these ids: object id(1), one data byte,
                                                         // location length(1) plus UTF-16 bytes. A zero
                                                         // length leaves LocationTag as the new EventData had
@@ -327,16 +328,16 @@ namespace Link.Cob.NonSafe.Utility
                                                         break;
 
                                                     //Credentials events
-                                                    case (ushort)LinkInterfaces.EventType.CredentialsLogInSuccess:
-                                                    case (ushort)LinkInterfaces.EventType.CredentialsLogInFailure:
-                                                    case (ushort)LinkInterfaces.EventType.CredentialsLogOff:
-                                                    case (ushort)LinkInterfaces.EventType.CredentialsAdded:
-                                                    case (ushort)LinkInterfaces.EventType.CredentialsDeleted:
-                                                    case (ushort)LinkInterfaces.EventType.CredentialsUpdated:
-                                                    case (ushort)LinkInterfaces.EventType.CredentialsPrintReport:
-                                                    case (ushort)LinkInterfaces.EventType.UsercredentialChanged:
-                                                    case (ushort)LinkInterfaces.EventType.AccessToCredentials:
-                                                    case (ushort)LinkInterfaces.EventType.ChangingAnotherUserCredential:
+                                                    case (ushort)EventType.CredentialsLogInSuccess:
+                                                    case (ushort)EventType.CredentialsLogInFailure:
+                                                    case (ushort)EventType.CredentialsLogOff:
+                                                    case (ushort)EventType.CredentialsAdded:
+                                                    case (ushort)EventType.CredentialsDeleted:
+                                                    case (ushort)EventType.CredentialsUpdated:
+                                                    case (ushort)EventType.CredentialsPrintReport:
+                                                    case (ushort)EventType.UsercredentialChanged:
+                                                    case (ushort)EventType.AccessToCredentials:
+                                                    case (ushort)EventType.ChangingAnotherUserCredential:
                                                         // Layout: length(1) plus UTF-16 bytes. The text is
                                                         // passed through
                                                         // CredentialsEncryptionUtility.Decrypt before it is
@@ -366,20 +367,20 @@ namespace Link.Cob.NonSafe.Utility
                                             #endregion
 
 
-                                            if (oTempEvent.EventCatagory == Link.Cob.LinkInterfaces.Eventcatagory.UserActivity)
+                                            if (oTempEvent.EventCatagory == Eventcatagory.UserActivity)
                                             {
                                                 switch (oTempEvent.EventDesriptionID)
                                                 {
-                                                    case (ushort)LinkInterfaces.EventType.UserLogIn:
-                                                    case (ushort)LinkInterfaces.EventType.UserLogOff:
-                                                    case (ushort)LinkInterfaces.EventType.ScreenSave:
-                                                    case (ushort)LinkInterfaces.EventType.PowerUp:
-                                                    case (ushort)LinkInterfaces.EventType.DataFileRestore:
-                                                    case (ushort)LinkInterfaces.EventType.DataFileBackup:
-                                                    case (ushort)LinkInterfaces.EventType.AddUser:
-                                                    case (ushort)LinkInterfaces.EventType.UpdateUser:
-                                                    case (ushort)LinkInterfaces.EventType.DeleteUser:
-                                                    case (ushort)LinkInterfaces.EventType.LoginFailure:
+                                                    case (ushort)EventType.UserLogIn:
+                                                    case (ushort)EventType.UserLogOff:
+                                                    case (ushort)EventType.ScreenSave:
+                                                    case (ushort)EventType.PowerUp:
+                                                    case (ushort)EventType.DataFileRestore:
+                                                    case (ushort)EventType.DataFileBackup:
+                                                    case (ushort)EventType.AddUser:
+                                                    case (ushort)EventType.UpdateUser:
+                                                    case (ushort)EventType.DeleteUser:
+                                                    case (ushort)EventType.LoginFailure:
                                                         // Layout: length(1) plus UTF-16 bytes, stored in
                                                         // Data as is.
                                                         RAMByteArray.CopyFromRAM(CurrentAddress, arrtemp, 0, 1);
@@ -410,32 +411,32 @@ namespace Link.Cob.NonSafe.Utility
 
                                         // SubUnit events carry only category(1) and description
                                         // id(2).
-                                        case LinkInterfaces.ObjectTypes.SubUnit:
+                                        case ObjectTypes.SubUnit:
                                             RAMByteArray.CopyFromRAM(CurrentAddress, arrobType, 0, 1);
                                             ++CurrentAddress;
                                             --tempLen;
-                                            oTempEvent.EventCatagory = (LinkInterfaces.Eventcatagory)arrobType[0];
+                                            oTempEvent.EventCatagory = (Eventcatagory)arrobType[0];
 
-                                            Int16[] arrInt162 = new Int16[1];
-                                            RAMByteArray.CopyFromRAM(CurrentAddress, arrInt162, 0, 1);
+                                            Int16[] arrSubUnitDescriptionId = new Int16[1];
+                                            RAMByteArray.CopyFromRAM(CurrentAddress, arrSubUnitDescriptionId, 0, 1);
                                             CurrentAddress = CurrentAddress + 2;
                                             tempLen = tempLen - 2;
-                                            oTempEvent.EventDesriptionID = (ushort)arrInt162[0];
+                                            oTempEvent.EventDesriptionID = (ushort)arrSubUnitDescriptionId[0];
                                             break;
 
                                         // Modem layout: category(1), description id(2), location
                                         // length(1) plus UTF-16 bytes. There is no object id.
-                                        case LinkInterfaces.ObjectTypes.Modem:
+                                        case ObjectTypes.Modem:
                                             RAMByteArray.CopyFromRAM(CurrentAddress, arrobType, 0, 1);
                                             ++CurrentAddress;
                                             --tempLen;
-                                            oTempEvent.EventCatagory = (LinkInterfaces.Eventcatagory)arrobType[0];
+                                            oTempEvent.EventCatagory = (Eventcatagory)arrobType[0];
 
-                                            Int16[] arrInt163 = new Int16[1];
-                                            RAMByteArray.CopyFromRAM(CurrentAddress, arrInt163, 0, 1);
+                                            Int16[] arrModemDescriptionId = new Int16[1];
+                                            RAMByteArray.CopyFromRAM(CurrentAddress, arrModemDescriptionId, 0, 1);
                                             CurrentAddress = CurrentAddress + 2;
                                             tempLen = tempLen - 2;
-                                            oTempEvent.EventDesriptionID = (ushort)arrInt163[0];
+                                            oTempEvent.EventDesriptionID = (ushort)arrModemDescriptionId[0];
 
                                             RAMByteArray.CopyFromRAM(CurrentAddress, arrtemp, 0, 1);
                                             ++CurrentAddress;
@@ -465,13 +466,13 @@ namespace Link.Cob.NonSafe.Utility
                                             RAMByteArray.CopyFromRAM(CurrentAddress, arrobType, 0, 1);
                                             ++CurrentAddress;
                                             --tempLen;
-                                            oTempEvent.EventCatagory = (LinkInterfaces.Eventcatagory)arrobType[0];
+                                            oTempEvent.EventCatagory = (Eventcatagory)arrobType[0];
 
-                                            Int16[] arrInt160 = new Int16[1];
-                                            RAMByteArray.CopyFromRAM(CurrentAddress, arrInt160, 0, 1);
+                                            Int16[] arrOtherDescriptionId = new Int16[1];
+                                            RAMByteArray.CopyFromRAM(CurrentAddress, arrOtherDescriptionId, 0, 1);
                                             CurrentAddress = CurrentAddress + 2;
                                             tempLen = tempLen - 2;
-                                            oTempEvent.EventDesriptionID = (ushort)arrInt160[0];
+                                            oTempEvent.EventDesriptionID = (ushort)arrOtherDescriptionId[0];
 
                                             break;
                                     }
@@ -484,7 +485,7 @@ namespace Link.Cob.NonSafe.Utility
                                 catch (Exception ex)
                                 {
                                     LinkTraceLog.WriteLine("SRAMAccess.ReadSRAMData", ex.Message);
-                                    result = Link.Cob.LinkInterfaces.IoDSErrors.SRAMHealthFailure;
+                                    result = IoDSErrors.SRAMHealthFailure;
                                     LinkComponents.IsSRAMFail = true;
                                     if (oTempEvent != null)
                                     {
@@ -504,13 +505,13 @@ namespace Link.Cob.NonSafe.Utility
             }
 
                 // A record that failed to decode keeps the health failure set in the loop.
-                if (result != Link.Cob.LinkInterfaces.IoDSErrors.SRAMHealthFailure)
-                    result = Link.Cob.LinkInterfaces.IoDSErrors.NOERROR;
+                if (result != IoDSErrors.SRAMHealthFailure)
+                    result = IoDSErrors.NOERROR;
             }
             catch (Exception ex)
             {
                 LinkTraceLog.WriteLine("SRAMAccess.ReadSRAMData", ex.Message);
-                result = Link.Cob.LinkInterfaces.IoDSErrors.SRAMHealthFailure;
+                result = IoDSErrors.SRAMHealthFailure;
                 LinkComponents.IsSRAMFail = true;
             }
             return result;
