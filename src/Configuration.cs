@@ -192,25 +192,25 @@ namespace Link.Cob.NonSafe.Utility
         /// <returns>Returns IDataprovider object , which contains the service contact details</returns>
         public IDataProvider GetSeriveInfo()
         {
-            IDataProvider Data = new DataProvider();
+            IDataProvider serviceInfo = new DataProvider();
 
             // ServiceContact columns are read by position 0 to 11. Their order in the XML must
             // match these keys, and SetServiceInfo and the customer and hardware properties use
             // the same indexes.
-            Data["SYSTEM_PURPOSE_TEXT"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][0].ToString();
-            Data["SERVICE_ENGG"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][1].ToString();
-            Data["SE_CONTACT"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][2].ToString();
-            Data["SERVICE_CENTER"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][3].ToString();
-            Data["SC_CONTACT"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][4].ToString();
-            Data["CONFIG_VERSION"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][5].ToString();
-            Data["LAST_CONFIG_DATE"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][6].ToString();
-            Data["CONFIG_COUNTER"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][7].ToString();
-            Data["LAST_USER"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][8].ToString();
-            Data["CUST_NAME"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][9].ToString();
-            Data["CUST_SITE"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][10].ToString();
-            Data["HW_VERSION"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][11].ToString();
+            serviceInfo["SYSTEM_PURPOSE_TEXT"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][0].ToString();
+            serviceInfo["SERVICE_ENGG"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][1].ToString();
+            serviceInfo["SE_CONTACT"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][2].ToString();
+            serviceInfo["SERVICE_CENTER"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][3].ToString();
+            serviceInfo["SC_CONTACT"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][4].ToString();
+            serviceInfo["CONFIG_VERSION"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][5].ToString();
+            serviceInfo["LAST_CONFIG_DATE"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][6].ToString();
+            serviceInfo["CONFIG_COUNTER"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][7].ToString();
+            serviceInfo["LAST_USER"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][8].ToString();
+            serviceInfo["CUST_NAME"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][9].ToString();
+            serviceInfo["CUST_SITE"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][10].ToString();
+            serviceInfo["HW_VERSION"] = CobConfigurationTables.Tables["ServiceContact"].Rows[0][11].ToString();
 
-            return Data;
+            return serviceInfo;
         }
 
         public string SystemPurposeText

@@ -49,14 +49,14 @@ namespace Link.Cob.NonSafe.Utility
             // Brings the bar to the front so it is drawn over the control it overlaps.
             helper.VScrollBar.BringToFront();
             //get sroll bar info
-            var ScrollInfo = helper.GetScrollInfo();
+            var scrollInfo = helper.GetScrollInfo();
             //now set VScrollBar info
-            helper.VScrollBar.Minimum = ScrollInfo.nMin;
-            helper.VScrollBar.Maximum = ScrollInfo.nMax;
-            helper.VScrollBar.LargeChange = ScrollInfo.nPage;
+            helper.VScrollBar.Minimum = scrollInfo.nMin;
+            helper.VScrollBar.Maximum = scrollInfo.nMax;
+            helper.VScrollBar.LargeChange = scrollInfo.nPage;
             helper.VScrollBar.SmallChange = smallChange;
             //at first hide scroll bar
-            if (ScrollInfo.nPage < 1)
+            if (scrollInfo.nPage < 1)
             {
                 ctrl.Parent.Controls.Remove(helper.VScrollBar);
             }
