@@ -55,7 +55,7 @@ namespace Link.Cob.NonSafe.Utility
         
         #region MEMBERS
         private DateTime currentDateTime;
-        private byte messsageId;
+        private byte frameCounter;
         private SourceTypes sourceAddress;
         private List<byte> apduRequest;
         private List<byte> apduResponse;
@@ -95,8 +95,8 @@ namespace Link.Cob.NonSafe.Utility
 
         public byte FrameCounter
         {
-            get { return this.messsageId; }
-            set { this.messsageId = value; }
+            get { return this.frameCounter; }
+            set { this.frameCounter = value; }
         }
 
         public SourceTypes SourceAddress
