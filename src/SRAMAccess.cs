@@ -64,7 +64,7 @@ namespace Link.Cob.NonSafe.Utility
         /// <summary>
         /// Backs SRAMFull. Once true, WriteData sends all records to the reserved area.
         /// </summary>
-        private bool SRAMStatus = false;
+        private bool isSRAMFull = false;
 
         //For Reserved Area
         private Int64 reservedAreaCurrentIndex = 0;
@@ -106,11 +106,11 @@ namespace Link.Cob.NonSafe.Utility
         {
             get
             {
-                return SRAMStatus;
+                return isSRAMFull;
             }
             set
             {
-                SRAMStatus = value;
+                isSRAMFull = value;
             }
         }
 
@@ -182,7 +182,7 @@ namespace Link.Cob.NonSafe.Utility
                         reservedAreaCurrentIndex = START_DATA_INDEX_RESERVED_AREA;
                     // Restores the full state, so WriteData keeps filling the reserved area after
                     // a restart.
-                    SRAMStatus = SRAMState;
+                    isSRAMFull = SRAMState;
 
                 }
                 else
