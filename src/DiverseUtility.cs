@@ -10,9 +10,9 @@ namespace Link.Cob.NonSafe.Utility
             IList<byte> exclusiveORData = new List<byte>();
             if (data != null)
             {
-                foreach (byte Value in data)
+                foreach (byte value in data)
                 {
-                    exclusiveORData.Add((byte)(Value ^ 0xFF));
+                    exclusiveORData.Add((byte)(value ^ 0xFF));
                 }
             }
             return exclusiveORData;
@@ -23,9 +23,9 @@ namespace Link.Cob.NonSafe.Utility
             IList<byte> reverseData = new List<byte>();
             if (data != null)
             {
-                foreach (byte Value in data)
+                foreach (byte value in data)
                 {
-                    reverseData.Add(reverseByte(Value));
+                    reverseData.Add(reverseByte(value));
                 }
             }
             return reverseData;
@@ -38,7 +38,7 @@ namespace Link.Cob.NonSafe.Utility
             {
                 result <<= 1;
                 result += (data & 0x01);
-                data >>= 01;
+                data >>= 1;
             }
             return (byte)result;
         }
